@@ -1,0 +1,347 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Collections.Generic;
+using TorleNo;
+using EldaTor;
+using System.Text;
+namespace EB_DAL
+{
+    /// <summary>
+    /// 资产管理
+    /// </summary>
+    public class SOLLAZO_Equipment_DAL:SqlPagingHandler
+    {
+        public static string TableName = "SOLLAZO_Equipment";
+        #region 列
+        public const string e_id = "e_id";
+        public const string e_index = "e_index";
+        public const string e_name = "e_name";
+        public const string e_note = "e_note";
+        public const string e_cdate = "e_cdate";
+        public const string e_udate = "e_udate";
+        #endregion
+
+        #region  构建Parameter 
+        /// <summary>
+        /// e_id：
+        /// </summary>
+		public SqlParameter e_idParam(object value){
+            return new SqlParameter("@e_id",SqlDbType.UniqueIdentifier){SourceColumn=e_id,Value=value};
+        }
+        /// <summary>
+        /// e_index：编号
+        /// </summary>
+		public SqlParameter e_indexParam(object value){
+            return new SqlParameter("@e_index",SqlDbType.Int){SourceColumn=e_index,Value=value};
+        }
+        /// <summary>
+        /// e_name：物品名称
+        /// </summary>
+		public SqlParameter e_nameParam(object value){
+            return new SqlParameter("@e_name",SqlDbType.NVarChar){SourceColumn=e_name,Value=value};
+        }
+        /// <summary>
+        /// e_note：摘要
+        /// </summary>
+		public SqlParameter e_noteParam(object value){
+            return new SqlParameter("@e_note",SqlDbType.NVarChar){SourceColumn=e_note,Value=value};
+        }
+        /// <summary>
+        /// e_cdate：创建日期
+        /// </summary>
+		public SqlParameter e_cdateParam(object value){
+            return new SqlParameter("@e_cdate",SqlDbType.DateTime){SourceColumn=e_cdate,Value=value};
+        }
+        /// <summary>
+        /// e_udate：修改日期
+        /// </summary>
+		public SqlParameter e_udateParam(object value){
+            return new SqlParameter("@e_udate",SqlDbType.DateTime){SourceColumn=e_udate,Value=value};
+        }
+        #endregion
+
+        #region 常用方法
+        /// <summary>
+        /// 新增一条数据
+        /// </summary>
+        public bool Add(SOLLAZO_Equipment_Model model,SqlTransaction tran)
+        {
+			
+			List<SqlParameter> listPara=new List<SqlParameter>();
+            List<string> listColumnName=new List<string>();
+			if( model.IsAssignment_e_id)
+                {
+			  listColumnName.Add(e_id);
+			  listPara.Add(e_idParam( model.DBNull_e_id ? Convert.DBNull : (object)model.e_id ));
+                }
+			if( model.IsAssignment_e_name)
+                {
+			  listColumnName.Add(e_name);
+			  listPara.Add(e_nameParam( model.DBNull_e_name ? Convert.DBNull : model.e_name ));
+                }
+			if( model.IsAssignment_e_note)
+                {
+			  listColumnName.Add(e_note);
+			  listPara.Add(e_noteParam( model.DBNull_e_note ? Convert.DBNull : model.e_note ));
+                }
+			if( model.IsAssignment_e_cdate)
+                {
+			  listColumnName.Add(e_cdate);
+			  listPara.Add(e_cdateParam( model.DBNull_e_cdate ? Convert.DBNull : (object)model.e_cdate ));
+                }
+			if( model.IsAssignment_e_udate)
+                {
+			  listColumnName.Add(e_udate);
+			  listPara.Add(e_udateParam( model.DBNull_e_udate ? Convert.DBNull : (object)model.e_udate ));
+                }
+			StringBuilder strSql=new StringBuilder();
+			strSql.Append("INSERT INTO ");
+		    strSql.Append(TableName);
+		    strSql.Append('(');
+		    strSql.Append(string.Join(",",listColumnName.ToArray()));
+            strSql.Append(") VALUES (");
+            foreach (string item in listColumnName)
+            {
+                strSql.Append('@');
+                strSql.Append(item);
+                strSql.Append(",");
+            }
+            strSql.Remove(strSql.Length - 1, 1);
+			strSql.Append(')');
+
+            int i=0;
+            if (tran != null)
+            {
+                i = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, strSql.ToString(), listPara.ToArray());
+            }
+            else
+            {
+                i = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, strSql.ToString(), listPara.ToArray());
+            }
+            if (i > 0)
+            {
+				return true;
+            }
+            else
+            {
+				return false;
+            }
+
+        }
+
+        /// <summary>
+        /// 修改一条数据
+        /// </summary>
+        public bool Update(SOLLAZO_Equipment_Model model,SqlTransaction tran)
+        {
+			List<SqlParameter> listPara=new List<SqlParameter>();
+            StringBuilder strSql=new StringBuilder();
+            strSql.Append(string.Format("Update {0} Set ",TableName));
+			if( model.IsAssignment_e_name)
+               {
+                strSql.Append(string.Format("{0} = @{0},",e_name));
+                listPara.Add(e_nameParam( model.DBNull_e_name ? Convert.DBNull : model.e_name ));
+                }
+			if( model.IsAssignment_e_note)
+               {
+                strSql.Append(string.Format("{0} = @{0},",e_note));
+                listPara.Add(e_noteParam( model.DBNull_e_note ? Convert.DBNull : model.e_note ));
+                }
+			if( model.IsAssignment_e_cdate)
+               {
+                strSql.Append(string.Format("{0} = @{0},",e_cdate));
+                listPara.Add(e_cdateParam( model.DBNull_e_cdate ? Convert.DBNull : (object)model.e_cdate ));
+                }
+			if( model.IsAssignment_e_udate)
+               {
+                strSql.Append(string.Format("{0} = @{0},",e_udate));
+                listPara.Add(e_udateParam( model.DBNull_e_udate ? Convert.DBNull : (object)model.e_udate ));
+                }
+			strSql=strSql.Length>0 ? strSql.Remove(strSql.Length-1,1) : strSql;
+	        strSql.Append(" Where e_id=@e_id  ");
+			listPara.Add(e_idParam( model.e_id ));
+
+            int i = 0;
+            if (tran != null)
+            {
+                i = SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, strSql.ToString(), listPara.ToArray());
+            }
+            else
+            {
+                i = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, strSql.ToString(), listPara.ToArray());
+            }
+            if (i > 0)
+            {
+				return true;
+            }
+            else
+            {
+				return false;
+            }
+
+        }
+
+        /// <summary>
+        /// 通过主键获取一条对象记录
+        /// </summary>
+        public DataRow GetModelData(Guid key,SqlTransaction tran)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("Select ");
+            strSql.Append(GetAllColumn());
+            strSql.Append(string.Format(" From {0} ",TableName));
+            strSql.Append(string.Format(" Where {0}=@{0} ",e_id));
+           
+            DataTable dt = null;
+
+            if (tran == null)
+            {
+                dt= SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strSql.ToString(), new SqlParameter[] { e_idParam(key) });
+            }
+            else
+            { 
+                dt= SQLServerHelper.DataTable(tran, CommandType.Text, strSql.ToString(), new SqlParameter[] { e_idParam(key) });
+            }
+
+            if (dt.Rows.Count > 0)
+            {
+                return dt.Rows[0];
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 得到所有列
+        /// </summary>
+        public string GetAllColumn()
+        {
+            return  "e_id, e_index, e_name, e_note, e_cdate, e_udate";
+        }
+        
+        /// <summary>
+        /// 游标分页
+        /// </summary>
+        public DataTable CursorPageingQuery(string execSql,int pageindex,int pagesize,out int pageCount,out int recoredcount)
+        {
+            return CursorPageInfo(WebConnection.ConnectionString, execSql, pageindex,pagesize, out pageCount, out recoredcount);
+        }
+        /// <summary>
+        /// RowNumber分页
+        /// </summary>
+        public DataTable Pageing(string Column, string From, string Where, string Order,SqlParameter[] param, int pageStart, int pageEnd,out int count)
+        {
+            count = RowNumberPageingCount(WebConnection.ConnectionString, Where, From, param);
+
+            if (count == 0)
+            {
+                //如果0条，则直接返回
+                return new DataTable();
+            }
+                return RowNumberPaging(WebConnection.ConnectionString, Column, From, Where, Order, param, pageStart, pageEnd);
+            
+                
+        }
+
+        
+        /// <summary>
+        /// 判断某个条件是否存在记录
+        /// </summary>
+        public bool isExist(string where,params SqlParameter [] param)
+        {
+            string strSql = string.Format("Select 1 Where Exists (Select 1 From {0} {1} {2} )", TableName,
+                where == string.Empty ? string.Empty : "WHERE", where);
+            if (SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, strSql, param) != null)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 删除符合条件的数据
+        /// </summary>
+        public int DeleteWhere(string where, SqlTransaction tran, params SqlParameter[] param)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append(string.Format("Delete From {0} {1} {2} ",TableName, where == string.Empty ? string.Empty : "Where", where));
+
+            int result = 0;
+            if (tran != null)
+            {
+                result =  SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, strSql.ToString(), param);
+            }
+            else
+            {
+                result = SQLServerHelper.ExecuteNonQuery(WebConnection.ConnectionString, CommandType.Text, strSql.ToString(), param);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// 删除符合条件的数据
+        /// </summary>
+        public bool Delete(string where, SqlTransaction tran, params SqlParameter[] param)
+        {
+            if (DeleteWhere(where, tran, param) > 0)
+            { 
+                return true;
+            }
+             return false;
+        }
+
+        public object GetScalar(string column,string where, SqlTransaction tran, params SqlParameter[] param)
+        {
+            string strSql = string.Format("Select {0} From {1} {2} {3} ",column,TableName, where == string.Empty ? string.Empty : "WHERE", where);
+
+            object obj = null;
+            if (tran != null)
+            {
+                obj = SQLServerHelper.ExecuteScalar(tran, CommandType.Text, strSql,param);
+            }
+            else
+            {
+                obj = SQLServerHelper.ExecuteScalar(WebConnection.ConnectionString, CommandType.Text, strSql,param);
+            }
+
+            return obj;
+        }
+
+        public DataTable GetData(string Column,string From, string Where,string Order, SqlTransaction tran, params SqlParameter[] param)
+        {
+            string strSql = string.Format("Select {0} From {1} {2} {3} {4} {5}  ", Column ,  From,
+                Where == string.Empty  ? string.Empty : "WHERE " ,Where == string.Empty ? string.Empty : Where ,Order  == string.Empty ? string.Empty : "ORDER BY ",Order == string.Empty ? string.Empty : Order  );
+
+            DataTable dt = null; ;
+            if (tran != null)
+            {
+                 dt = SQLServerHelper.DataTable(tran, CommandType.Text, strSql, param);
+            }
+            else
+            {
+                dt = SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strSql, param);
+            }
+
+            return dt;
+
+        }
+        #endregion
+
+        /// <summary>
+        /// 获取资产Option
+        /// </summary>
+        public DataTable GetOption()
+        {
+            const string strSql = @"Select e_id,e_name From SOLLAZO_Equipment Order by e_name ";
+
+            return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strSql);
+        }
+    }
+}
