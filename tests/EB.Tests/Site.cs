@@ -3,6 +3,9 @@ using System.Text.RegularExpressions;
 
 namespace EB.Tests
 {
+    /// <summary>A page as the browser got it.</summary>
+    public record Page(HttpStatusCode Status, string Body, Uri Url);
+
     /// <summary>
     /// A browser session against the started site: keeps cookies, reads pages and posts Web Forms postbacks.
     /// </summary>
@@ -18,10 +21,39 @@ namespace EB.Tests
             client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(BaseUrl) };
         }
 
-        public async Task<(HttpStatusCode Status, string Body, Uri Url)> Get(string path)
+        public async Task<Page> Get(string path)
         {
-            var response = await client.GetAsync(path);
-            return (response.StatusCode, await response.Content.ReadAsStringAsync(), response.RequestMessage.RequestUri);
+            return await Read(await client.GetAsync(path));
+        }
+
+        /// <summary>Posts the page's form back: its hidden fields (view state, event validation...), the given fields and the button that was clicked.</summary>
+        public async Task<Page> PostBack(Page page, string button, IDictionary<string, string> fields)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page.Body, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                var name = Regex.Match(m.Value, "name=\"([^\"]*)\"");
+                if (name.Success)
+                {
+                    form[WebUtility.HtmlDecode(name.Groups[1].Value)] = WebUtility.HtmlDecode(Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                }
+            }
+            foreach (var field in fields)
+            {
+                form[field.Key] = field.Value;
+            }
+            if (button != null)
+            {
+                form[button] = "x";
+            }
+            var action = Regex.Match(page.Body, "<form[^>]*action=\"([^\"]*)\"");
+            var url = new Uri(page.Url, action.Success ? WebUtility.HtmlDecode(action.Groups[1].Value) : page.Url.AbsolutePath);
+            return await Read(await client.PostAsync(url, new FormUrlEncodedContent(form)));
+        }
+
+        static async Task<Page> Read(HttpResponseMessage response)
+        {
+            return new Page(response.StatusCode, await response.Content.ReadAsStringAsync(), response.RequestMessage.RequestUri);
         }
     }
 }
