@@ -49,20 +49,20 @@ public class sadmin_Booking_BookingCancel : System.Web.UI.Page, System.Web.Sessi
         SOLLAZO_SystemAdmin_BLL.NotLoginBack();
         #endregion
 
-        if (string.IsNullOrEmpty(Request["id"]))
+        if (!string.IsNullOrEmpty(Request["id"]))
         {
             SOLLAZO_Booking_BLL BookingBLL = new SOLLAZO_Booking_BLL();
-            Boolean result = BookingBLL.Delete(new Guid(ViewState["key"].ToString()));
+            Boolean result = BookingBLL.Delete(new Guid(Request["id"]));
             if (result)
             {
                 this.litTitle.Text = "删除预约成功！";
-                this.litTitle.Text = "已成功删除该预约申请,并已取消相关分配时间！";
+                this.litContent.Text = "已成功删除该预约申请,并已取消相关分配时间！";
                 
             }
             else
             {
-                this.litTitle.Text = "删除预约成功！";
-                this.litTitle.Text = "已成功删除该预约申请,并已取消相关分配时间！";
+                this.litTitle.Text = "删除预约失败！";
+                this.litContent.Text = "失败！删除操作失败，该预约可能已被删除，请刷新！";
                 
             }
         }

@@ -71,7 +71,7 @@ public class sadmin_Project : global::System.Web.UI.Page, global::System.Web.Ses
         global::TorleNo.SqlWhere where = new global::TorleNo.SqlWhere();
         string nameFilter = Request["name"];
         if (!string.IsNullOrEmpty(nameFilter)) {
-            where.Add("p_name", nameFilter, global::TorleNo.OperType.Like);
+            where.Add("p_name", nameFilter, global::TorleNo.OperType.Contains);
         }
 
         global::TorleNo.SqlOrder order = new global::TorleNo.SqlOrder();
@@ -91,7 +91,7 @@ public class sadmin_Project : global::System.Web.UI.Page, global::System.Web.Ses
             endRow = startRow + pageSize - 1;
         }
 
-        DataTable table = equipmentBll.Pageing("*", global::EB_DAL.SOLLAZO_Project_DAL.TableName, where.ToWhere(), order.ToOrder(), where.ToParameter(), startRow, endRow, ref totalCount);
+        DataTable table = equipmentBll.Pageing("*", global::EB_DAL.SOLLAZO_Project_DAL.TableName, where.ToWhere(), order.ToOrder(), where.ToParameter(), startRow, endRow, out totalCount);
         rptData.DataSource = table;
         rptData.DataBind();
         StaticOper.markPageNav(this.Page, litPage, totalCount, pageIndex, pageSize, 4, 5);

@@ -99,7 +99,7 @@ public partial class sysadmin_Equipment : System.Web.UI.Page
         int RecordCount = 0;
         int firstIndex = page == 1 ? 1 : ((page - 1) * rows + 1);
         int topIndex = firstIndex == 1 ? rows : (firstIndex + rows - 1);
-        DataTable dt = bll.Pageing(column.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), firstIndex, topIndex, ref RecordCount);
+        DataTable dt = bll.Pageing(column.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), firstIndex, topIndex, out RecordCount);
 
         rptData.DataSource = dt;
         rptData.DataBind();
@@ -137,7 +137,7 @@ public partial class sysadmin_Equipment : System.Web.UI.Page
         TorleNo.SqlWhere where = new TorleNo.SqlWhere();
         if ( NotEmptyAndNull(Request["e_name"]) )
         {
-            where.Add("e_name", Request["e_name"].ToString(), TorleNo.OperType.LIKE);
+            where.Add("e_name", Request["e_name"].ToString(), TorleNo.OperType.Contains);
         }
         return where;
     }

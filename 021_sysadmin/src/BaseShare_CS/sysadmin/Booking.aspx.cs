@@ -31,13 +31,13 @@ public partial class sysadmin_Booking : System.Web.UI.Page
         string result = string.Empty;
         switch ((UseTimeDistribution)stype)
         {
-            case UseTimeDistribution.指定使用时间:
+            case UseTimeDistribution.Fixed:
                 result = "指定使用时间";
                 break;
-            case UseTimeDistribution.自由安排:
+            case UseTimeDistribution.Distribution:
                 result = "由管理员分配";
                 break;
-            case UseTimeDistribution.指定优先且允许分配:
+            case UseTimeDistribution.Fixed_Distribution:
                 result = "优先指定/允许分配";
                 break;
         }
@@ -49,13 +49,13 @@ public partial class sysadmin_Booking : System.Web.UI.Page
         Verify va = (Verify)v;
         switch (va)
         {
-            case Verify.待审核:
+            case Verify.NotVerify:
                 result = "";
                 break;
-            case Verify.不通过:
+            case Verify.Not_Passed:
                 result = "<i class='glyphicon glyphicon-remove'></i>";
                 break;
-            case Verify.通过:
+            case Verify.Passed:
                 result = "<i class='glyphicon glyphicon-ok'></i>";
                 break;
             default:
@@ -123,22 +123,22 @@ public partial class sysadmin_Booking : System.Web.UI.Page
     {
         SqlWhere where = new SqlWhere();
         //前端，只查已经通过【技术员】审核的
-        where.Add("b_tVerify", 1, OperType.Equal);
+        where.Add("b_tVerify", 1, OperType.Equals);
         if (NotEmptyAndNull(Request["state"]))
         {
             int state=-2;
             if (int.TryParse(Request["state"], out state))
             {
-                where.Add("b_mVerify", state, OperType.Equal);
+                where.Add("b_mVerify", state, OperType.Equals);
             }
         }
         if (NotEmptyAndNull(Request["u_name"]))
         {
-            where.Add("u_name", Request["u_name"].ToString(), OperType.Like);
+            where.Add("u_name", Request["u_name"].ToString(), OperType.Contains);
         }
         if (NotEmptyAndNull(Request["eid"]))
         {
-            where.Add("e_id", Request["eid"].ToString(), OperType.Equal);
+            where.Add("e_id", Request["eid"].ToString(), OperType.Equals);
         }
         return where;
     }

@@ -54,22 +54,22 @@ public partial class sadmin_Equipment_Equipment_UseSearch : System.Web.UI.Page
         SqlWhere swhere = new SqlWhere();
         if (!string.IsNullOrEmpty(start))
         {
-            swhere.Add("eu_start", start, OperType.大于等于);
+            swhere.Add("eu_start", start, OperType.GreaterThanAndEquals);
         }
 
         if (!string.IsNullOrEmpty(end))
         {
-            swhere.Add("eu_end", end + " 23:59", OperType.小于等于);
+            swhere.Add("eu_end", end + " 23:59", OperType.LessThanAndEquals);
         }
 
         if (!string.IsNullOrEmpty(project))
         {
-            swhere.Add("p_id", project, OperType.等于);
+            swhere.Add("p_id", project, OperType.Equals);
         }
 
         if (!string.IsNullOrEmpty(user))
         {
-            swhere.Add("u_id", user, OperType.等于);
+            swhere.Add("u_id", user, OperType.Equals);
         }
         SOLLAZO_Equipment_BLL ebll = new SOLLAZO_Equipment_BLL();
         DataTable dt = ebll.GetEquipmenetUseTime(swhere.ToWhere(), swhere.ToParameter(), gs[int.Parse(grou)]);

@@ -122,7 +122,7 @@ public partial class sysadmin_EquipmentUse : System.Web.UI.Page
         int start = (page == 1) ? 1 : ((page - 1) * rows + 1);
         int end = (start == 1) ? rows : start + rows - 1;
         System.Data.DataTable dt = bllSvc.Pageing(sc.ToColumn(), sf.ToFrom(), sw.ToWhere(), so.ToOrder(),
-                                            sw.ToParameter(), start, end, ref count);
+                                            sw.ToParameter(), start, end, out count);
         //绑定数据源
         rptData.DataSource = dt;
         rptData.DataBind();
@@ -172,15 +172,15 @@ public partial class sysadmin_EquipmentUse : System.Web.UI.Page
         SqlWhere sw = new SqlWhere();
         if (NotEmptyAndNull(Request["u_name"]))
         {
-            sw.Add("u_name", Request["u_name"].ToString().Trim(), OperType.Bigger, false);
+            sw.Add("u_name", Request["u_name"].ToString().Trim(), OperType.Contains, false);
         }
         if (NotEmptyAndNull(Request["u_user"]))
         {
-            sw.Add("u_user", Request["u_user"].ToString().Trim(), OperType.Bigger, false);
+            sw.Add("u_user", Request["u_user"].ToString().Trim(), OperType.Contains, false);
         }
         if (NotEmptyAndNull(Request["eid"]))
         {
-            sw.Add("e_id", new Guid(Request["eid"].ToString()), OperType.Bigger, false);
+            sw.Add("e_id", new Guid(Request["eid"].ToString()), OperType.Equals, false);
         }
         return sw;
     }

@@ -43,13 +43,13 @@ public class sadmin_Booking_BookingNotAudit : System.Web.UI.Page, IRequiresSessi
         string val = string.Empty;
         switch ((UseTimeDistribution)stype)
         {
-            case EldaTor.UseTimeDistribution.SpecifyTime:
+            case EldaTor.UseTimeDistribution.Fixed:
                 val = "指定使用时间";
                 break;
-            case EldaTor.UseTimeDistribution.MgrToAssignDefaultPriority:
+            case EldaTor.UseTimeDistribution.Distribution:
                 val = "由管理员分配";
                 break;
-            case EldaTor.UseTimeDistribution.MgrToAssignHigherPriority:
+            case EldaTor.UseTimeDistribution.Fixed_Distribution:
                 val = "优先指定/允许分配";
                 break;
         }
@@ -61,13 +61,13 @@ public class sadmin_Booking_BookingNotAudit : System.Web.UI.Page, IRequiresSessi
         Verify veirfy = (Verify)v;
         switch (veirfy)
         {
-            case Verify.None:
+            case Verify.NotVerify:
                 val = "";
                 break;
-            case Verify.NotAress:
+            case Verify.Not_Passed:
                 val = "<i class='glyphicon glyphicon-remove'></i>";
                 break;
-            case Verify.Adress:
+            case Verify.Passed:
                 val = "<i class='glyphicon glyphicon-ok'></i>";
                 break;
         }
@@ -95,7 +95,7 @@ public class sadmin_Booking_BookingNotAudit : System.Web.UI.Page, IRequiresSessi
         int firstNum = CurrPageIndex == 1 ? 1 : (CurrPageIndex - 1) * OnePageOfDataCount + 1;
         int lastNum = firstNum == 1 ? OnePageOfDataCount : firstNum + OnePageOfDataCount - 1;
 
-        System.Data.DataTable dtBook = bBooking.Pageing(sqlColumn.ToColumn(), sqlFrom.ToFrom(), sqlWhere.ToWhere(), sqlOrder.ToOrder(), sqlWhere.ToParameter(), firstNum, lastNum, ref totalCount);
+        System.Data.DataTable dtBook = bBooking.Pageing(sqlColumn.ToColumn(), sqlFrom.ToFrom(), sqlWhere.ToWhere(), sqlOrder.ToOrder(), sqlWhere.ToParameter(), firstNum, lastNum, out totalCount);
         rptData.DataSource = dtBook;
         rptData.DataBind();
 
@@ -140,10 +140,10 @@ public class sadmin_Booking_BookingNotAudit : System.Web.UI.Page, IRequiresSessi
     {
         SqlWhere sqlWhere = new SqlWhere();
 
-        sqlWhere.Add("b_tVerify", (int)EldaTor.Verify.Adress, needQuotationStrVal: false);
-        sqlWhere.Add("b_mVerify", EldaTor.Verify.None, needQuotationStrVal: false);
+        sqlWhere.Add("b_tVerify", (int)EldaTor.Verify.Passed, needQuotationStrVal: false);
+        sqlWhere.Add("b_mVerify", (int)EldaTor.Verify.NotVerify, needQuotationStrVal: false);
 
-        if (NotEmptyAndNull(Request["u_name"])) sqlWhere.Add("u_name", Request["u_name"].ToString(), OperType.LIKE, needQuotationStrVal: false);
+        if (NotEmptyAndNull(Request["u_name"])) sqlWhere.Add("u_name", Request["u_name"].ToString(), OperType.Contains, needQuotationStrVal: false);
         if (NotEmptyAndNull(Request["eid"])) sqlWhere.Add("e_id", Request["eid"].ToString(), needQuotationStrVal: false);
 
         return sqlWhere;

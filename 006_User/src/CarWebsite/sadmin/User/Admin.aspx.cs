@@ -83,7 +83,7 @@ public class sadmin_User_Admin : System.Web.UI.Page, System.Web.SessionState.IRe
         int totalCount = 0;//记录总数
         int beginIndex = page == 1 ? 1 : (page - 1) * rows + 1;
         int endIndex = beginIndex == 1 ? rows : beginIndex + rows - 1;
-        DataTable dt = bll.Pageing(column.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), beginIndex, endIndex, ref totalCount);
+        DataTable dt = bll.Pageing(column.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), beginIndex, endIndex, out totalCount);
         rptData.DataSource = dt;
         rptData.DataBind();
         StaticOper.markPageNav(this, litPage, totalCount, page, rows, 4, 5);
@@ -127,7 +127,7 @@ public class sadmin_User_Admin : System.Web.UI.Page, System.Web.SessionState.IRe
 
         if (NotEmptyAndNull(Request["u_name"]))
         {
-            where.Add("sa_name", Request["u_name"].ToString(), OperType.Like, false);
+            where.Add("sa_name", Request["u_name"].ToString(), OperType.Contains, false);
         }
 
         return where;

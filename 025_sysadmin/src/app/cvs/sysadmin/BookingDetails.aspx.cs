@@ -100,13 +100,13 @@ public partial class sysadmin_BookingDetails : System.Web.UI.Page
         Verify vType = (Verify)v;
         switch (vType)
         {
-            case Verify.Pending:
+            case Verify.NotVerify:
                 reStr = "<span class='label label-default'>未审核</span>";
                 break;
-            case Verify.Fail:
+            case Verify.Not_Passed:
                 reStr = "<span class='label label-warning'><i class='glyphicon glyphicon-remove'></i>&nbsp;审核失败</span>";
                 break;
-            case Verify.Through:
+            case Verify.Passed:
                 reStr = "<span class='label label-success'><i class='glyphicon glyphicon-ok'></i>&nbsp;审核通过</span>";
                 break;
         }

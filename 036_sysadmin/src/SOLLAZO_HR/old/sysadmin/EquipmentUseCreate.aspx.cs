@@ -68,6 +68,7 @@ public partial class sysadmin_EquipmentUseCreate : System.Web.UI.Page
         for (int i = 0; i < tbs.Length; i++) {
             string start = Request["st" +i];
             string end = Request["et" +i];
+            model.eu_id = Guid.NewGuid();
             model.eu_start = DateTime.Parse(start);
             model.eu_end = DateTime.Parse(end);
             cost.Add(model);

@@ -163,7 +163,7 @@ protected sadmin_NewFooter NewFooter;
         }
         if (this.NotEmptyAndNull(Request["u_name"]))
         {
-            where.Add("u_name", Request["u_name"].ToString(),TorleNo.OperType.Allike);
+            where.Add("u_name", Request["u_name"].ToString(),TorleNo.OperType.Contains);
         }
         if (this.NotEmptyAndNull(Request["u_phone"]))
         {
