@@ -122,7 +122,7 @@ namespace EB_BLL
 		/// </summary>
         public EldaTor.SOLLAZO_Config_Model GetModel(int key)
 		{
-			return DataRowToModel(service.GetModelData(key));
+			return DataRowToModel(service.GetModelData(key, null));
 		}
 
 		/// <summary>

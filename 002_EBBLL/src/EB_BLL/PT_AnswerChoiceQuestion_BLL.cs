@@ -37,7 +37,7 @@ namespace EB_BLL
         /// </summary>
         public bool Add(PT_AnswerChoiceQuestion_Model model)
         {
-            return service.Add(model);
+            return service.Add(model, null);
         }
         /// <summary>
         /// 增加一条数据
@@ -52,7 +52,7 @@ namespace EB_BLL
         /// </summary>
         public bool Update(PT_AnswerChoiceQuestion_Model model)
         {
-            return service.Update(model);
+            return service.Update(model, null);
         }
         /// <summary>
         /// 更新一条数据
@@ -132,7 +132,7 @@ namespace EB_BLL
         /// </summary>
         public PT_AnswerChoiceQuestion_Model GetModel(Guid key)
         {
-            return DataRowToModel(service.GetModelData(key));
+            return DataRowToModel(service.GetModelData(key, null));
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace EB_BLL
         /// </summary>
         public bool Add(PT_ChoiceQuestionOption_Model model)
         {
-            return service.Add(model);
+            return service.Add(model, null);
         }
         /// <summary>
         /// 增加一条数据
@@ -54,7 +54,7 @@ namespace EB_BLL
         /// </summary>
         public bool Update(PT_ChoiceQuestionOption_Model model)
         {
-            return service.Update(model);
+            return service.Update(model, null);
         }
         /// <summary>
         /// 更新一条数据
@@ -134,7 +134,7 @@ namespace EB_BLL
         /// </summary>
         public PT_ChoiceQuestionOption_Model GetModel(Guid key)
         {
-            return DataRowToModel(service.GetModelData(key));
+            return DataRowToModel(service.GetModelData(key, null));
         }
 
         /// <summary>

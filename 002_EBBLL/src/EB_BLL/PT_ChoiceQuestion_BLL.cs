@@ -109,7 +109,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", PT_ChoiceQuestion_Model.field_pcq_id), tran, service.pcq_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", PT_ChoiceQuestion_DAL.pcq_id), tran, service.pcq_idParam(key));
 		}
 
 		/// <summary>
@@ -156,117 +156,117 @@ namespace EB_BLL
 			{
 				PT_ChoiceQuestion_Model model = new PT_ChoiceQuestion_Model();
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_id] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_id] != DBNull.Value)
 				{
-					model.pcq_id = new Guid(row[PT_ChoiceQuestion_Model.field_pcq_id].ToString());
+					model.pcq_id = new Guid(row[PT_ChoiceQuestion_DAL.pcq_id].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_id = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_qid] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_qid] != DBNull.Value)
 				{
-					model.pcq_qid = new Guid(row[PT_ChoiceQuestion_Model.field_pcq_qid].ToString());
+					model.pcq_qid = new Guid(row[PT_ChoiceQuestion_DAL.pcq_qid].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_qid = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_vertical] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_vertical] != DBNull.Value)
 				{
-					model.pcq_vertical = (System.Boolean)row[PT_ChoiceQuestion_Model.field_pcq_vertical];
+					model.pcq_vertical = (System.Boolean)row[PT_ChoiceQuestion_DAL.pcq_vertical];
 				}
 				else
 				{
 					model.DBNull_pcq_vertical = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_index] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_index] != DBNull.Value)
 				{
-					model.pcq_index = Int32.Parse(row[PT_ChoiceQuestion_Model.field_pcq_index].ToString());
+					model.pcq_index = Int32.Parse(row[PT_ChoiceQuestion_DAL.pcq_index].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_index = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_questionNo] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_questionNo] != DBNull.Value)
 				{
-					model.pcq_questionNo = (System.String)row[PT_ChoiceQuestion_Model.field_pcq_questionNo];
+					model.pcq_questionNo = (System.String)row[PT_ChoiceQuestion_DAL.pcq_questionNo];
 				}
 				else
 				{
 					model.DBNull_pcq_questionNo = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_type] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_type] != DBNull.Value)
 				{
-					model.pcq_type = Int32.Parse(row[PT_ChoiceQuestion_Model.field_pcq_type].ToString());
+					model.pcq_type = Int32.Parse(row[PT_ChoiceQuestion_DAL.pcq_type].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_type = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_question] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_question] != DBNull.Value)
 				{
-					model.pcq_question = (System.String)row[PT_ChoiceQuestion_Model.field_pcq_question];
+					model.pcq_question = (System.String)row[PT_ChoiceQuestion_DAL.pcq_question];
 				}
 				else
 				{
 					model.DBNull_pcq_question = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_tip] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_tip] != DBNull.Value)
 				{
-					model.pcq_tip = (System.String)row[PT_ChoiceQuestion_Model.field_pcq_tip];
+					model.pcq_tip = (System.String)row[PT_ChoiceQuestion_DAL.pcq_tip];
 				}
 				else
 				{
 					model.DBNull_pcq_tip = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_note] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_note] != DBNull.Value)
 				{
-					model.pcq_note = (System.String)row[PT_ChoiceQuestion_Model.field_pcq_note];
+					model.pcq_note = (System.String)row[PT_ChoiceQuestion_DAL.pcq_note];
 				}
 				else
 				{
 					model.DBNull_pcq_note = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_cancel] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_cancel] != DBNull.Value)
 				{
-					model.pcq_cancel = (System.Boolean)row[PT_ChoiceQuestion_Model.field_pcq_cancel];
+					model.pcq_cancel = (System.Boolean)row[PT_ChoiceQuestion_DAL.pcq_cancel];
 				}
 				else
 				{
 					model.DBNull_pcq_cancel = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_sort] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_sort] != DBNull.Value)
 				{
-					model.pcq_sort = Int32.Parse(row[PT_ChoiceQuestion_Model.field_pcq_sort].ToString());
+					model.pcq_sort = Int32.Parse(row[PT_ChoiceQuestion_DAL.pcq_sort].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_sort = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_cdate] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_cdate] != DBNull.Value)
 				{
-					model.pcq_cdate = DateTime.Parse(row[PT_ChoiceQuestion_Model.field_pcq_cdate].ToString());
+					model.pcq_cdate = DateTime.Parse(row[PT_ChoiceQuestion_DAL.pcq_cdate].ToString());
 				}
 				else
 				{
 					model.DBNull_pcq_cdate = true;
 				}
 
-				if (row[PT_ChoiceQuestion_Model.field_pcq_udate] != DBNull.Value)
+				if (row[PT_ChoiceQuestion_DAL.pcq_udate] != DBNull.Value)
 				{
-					model.pcq_udate = DateTime.Parse(row[PT_ChoiceQuestion_Model.field_pcq_udate].ToString());
+					model.pcq_udate = DateTime.Parse(row[PT_ChoiceQuestion_DAL.pcq_udate].ToString());
 				}
 				else
 				{

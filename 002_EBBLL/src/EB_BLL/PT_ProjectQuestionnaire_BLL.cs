@@ -111,7 +111,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", PT_ProjectQuestionnaire_Model.field_pq_id), tran, service.pq_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", PT_ProjectQuestionnaire_DAL.pq_id), tran, service.pq_idParam(key));
 		}
 
 		/// <summary>
@@ -158,81 +158,81 @@ namespace EB_BLL
 			{
 				PT_ProjectQuestionnaire_Model model = new PT_ProjectQuestionnaire_Model();
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_id] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_id] != DBNull.Value)
 				{
-					model.pq_id = new Guid(row[PT_ProjectQuestionnaire_Model.field_pq_id].ToString());
+					model.pq_id = new Guid(row[PT_ProjectQuestionnaire_DAL.pq_id].ToString());
 				}
 				else
 				{
 					model.DBNull_pq_id = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_index] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_index] != DBNull.Value)
 				{
-					model.pq_index = Int32.Parse(row[PT_ProjectQuestionnaire_Model.field_pq_index].ToString());
+					model.pq_index = Int32.Parse(row[PT_ProjectQuestionnaire_DAL.pq_index].ToString());
 				}
 				else
 				{
 					model.DBNull_pq_index = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_eid] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_eid] != DBNull.Value)
 				{
-					model.pq_eid = new Guid(row[PT_ProjectQuestionnaire_Model.field_pq_eid].ToString());
+					model.pq_eid = new Guid(row[PT_ProjectQuestionnaire_DAL.pq_eid].ToString());
 				}
 				else
 				{
 					model.DBNull_pq_eid = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_number] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_number] != DBNull.Value)
 				{
-					model.pq_number = Int32.Parse(row[PT_ProjectQuestionnaire_Model.field_pq_number].ToString());
+					model.pq_number = Int32.Parse(row[PT_ProjectQuestionnaire_DAL.pq_number].ToString());
 				}
 				else
 				{
 					model.DBNull_pq_number = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_cancel] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_cancel] != DBNull.Value)
 				{
-					model.pq_cancel = (System.Boolean)row[PT_ProjectQuestionnaire_Model.field_pq_cancel];
+					model.pq_cancel = (System.Boolean)row[PT_ProjectQuestionnaire_DAL.pq_cancel];
 				}
 				else
 				{
 					model.DBNull_pq_cancel = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_name] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_name] != DBNull.Value)
 				{
-					model.pq_name = (System.String)row[PT_ProjectQuestionnaire_Model.field_pq_name];
+					model.pq_name = (System.String)row[PT_ProjectQuestionnaire_DAL.pq_name];
 				}
 				else
 				{
 					model.DBNull_pq_name = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_description] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_description] != DBNull.Value)
 				{
-					model.pq_description = (System.String)row[PT_ProjectQuestionnaire_Model.field_pq_description];
+					model.pq_description = (System.String)row[PT_ProjectQuestionnaire_DAL.pq_description];
 				}
 				else
 				{
 					model.DBNull_pq_description = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_cdate] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_cdate] != DBNull.Value)
 				{
-					model.pq_cdate = DateTime.Parse(row[PT_ProjectQuestionnaire_Model.field_pq_cdate].ToString());
+					model.pq_cdate = DateTime.Parse(row[PT_ProjectQuestionnaire_DAL.pq_cdate].ToString());
 				}
 				else
 				{
 					model.DBNull_pq_cdate = true;
 				}
 
-				if (row[PT_ProjectQuestionnaire_Model.field_pq_udate] != DBNull.Value)
+				if (row[PT_ProjectQuestionnaire_DAL.pq_udate] != DBNull.Value)
 				{
-					model.pq_udate = DateTime.Parse(row[PT_ProjectQuestionnaire_Model.field_pq_udate].ToString());
+					model.pq_udate = DateTime.Parse(row[PT_ProjectQuestionnaire_DAL.pq_udate].ToString());
 				}
 				else
 				{

@@ -109,7 +109,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", QE_ChoiceQuestionOption_Model.field_eaqo_id), tran, service.eaqo_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", QE_ChoiceQuestionOption_DAL.eaqo_id), tran, service.eaqo_idParam(key));
 		}
 
 		/// <summary>
@@ -156,72 +156,72 @@ namespace EB_BLL
 			{
 				QE_ChoiceQuestionOption_Model model = new QE_ChoiceQuestionOption_Model();
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_id] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_id] != DBNull.Value)
 				{
-					model.eaqo_id = new Guid(row[QE_ChoiceQuestionOption_Model.field_eaqo_id].ToString());
+					model.eaqo_id = new Guid(row[QE_ChoiceQuestionOption_DAL.eaqo_id].ToString());
 				}
 				else
 				{
 					model.DBNull_eaqo_id = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_cqid] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_cqid] != DBNull.Value)
 				{
-					model.eaqo_cqid = new Guid(row[QE_ChoiceQuestionOption_Model.field_eaqo_cqid].ToString());
+					model.eaqo_cqid = new Guid(row[QE_ChoiceQuestionOption_DAL.eaqo_cqid].ToString());
 				}
 				else
 				{
 					model.DBNull_eaqo_cqid = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_option] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_option] != DBNull.Value)
 				{
-					model.eaqo_option = (System.String)row[QE_ChoiceQuestionOption_Model.field_eaqo_option];
+					model.eaqo_option = (System.String)row[QE_ChoiceQuestionOption_DAL.eaqo_option];
 				}
 				else
 				{
 					model.DBNull_eaqo_option = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_answer] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_answer] != DBNull.Value)
 				{
-					model.eaqo_answer = (System.Boolean)row[QE_ChoiceQuestionOption_Model.field_eaqo_answer];
+					model.eaqo_answer = (System.Boolean)row[QE_ChoiceQuestionOption_DAL.eaqo_answer];
 				}
 				else
 				{
 					model.DBNull_eaqo_answer = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_index] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_index] != DBNull.Value)
 				{
-					model.eaqo_index = Int32.Parse(row[QE_ChoiceQuestionOption_Model.field_eaqo_index].ToString());
+					model.eaqo_index = Int32.Parse(row[QE_ChoiceQuestionOption_DAL.eaqo_index].ToString());
 				}
 				else
 				{
 					model.DBNull_eaqo_index = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_sort] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_sort] != DBNull.Value)
 				{
-					model.eaqo_sort = Int32.Parse(row[QE_ChoiceQuestionOption_Model.field_eaqo_sort].ToString());
+					model.eaqo_sort = Int32.Parse(row[QE_ChoiceQuestionOption_DAL.eaqo_sort].ToString());
 				}
 				else
 				{
 					model.DBNull_eaqo_sort = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_cdate] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_cdate] != DBNull.Value)
 				{
-					model.eaqo_cdate = DateTime.Parse(row[QE_ChoiceQuestionOption_Model.field_eaqo_cdate].ToString());
+					model.eaqo_cdate = DateTime.Parse(row[QE_ChoiceQuestionOption_DAL.eaqo_cdate].ToString());
 				}
 				else
 				{
 					model.DBNull_eaqo_cdate = true;
 				}
 
-				if (row[QE_ChoiceQuestionOption_Model.field_eaqo_udate] != DBNull.Value)
+				if (row[QE_ChoiceQuestionOption_DAL.eaqo_udate] != DBNull.Value)
 				{
-					model.eaqo_udate = DateTime.Parse(row[QE_ChoiceQuestionOption_Model.field_eaqo_udate].ToString());
+					model.eaqo_udate = DateTime.Parse(row[QE_ChoiceQuestionOption_DAL.eaqo_udate].ToString());
 				}
 				else
 				{

@@ -41,7 +41,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Add(SOLLAZO_Project_Model model)
 		{			
-			return service.Add(model);
+			return service.Add(model, null);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Update(SOLLAZO_Project_Model model)
 		{			
-			return service.Update(model);
+			return service.Update(model, null);
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace EB_BLL
 		{
 			if (keys.Length == 1)
 			{				
-				if (!service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_Model.SOLLAZO_Project.p_id.ToString()), null, service.p_idParam(new Guid(keys[0]))))
+				if (!service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_DAL.p_id.ToString()), null, service.p_idParam(new Guid(keys[0]))))
 				{
 					return 0;
 				}
@@ -118,7 +118,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{			
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_Model.SOLLAZO_Project.p_id.ToString()), tran, service.p_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_DAL.p_id.ToString()), tran, service.p_idParam(key));
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key)
 		{
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_Model.SOLLAZO_Project.p_id.ToString()), null, service.p_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Project_DAL.p_id.ToString()), null, service.p_idParam(key));
 		}
 
 		
@@ -155,7 +155,7 @@ namespace EB_BLL
 		/// </summary>
 		public SOLLAZO_Project_Model GetModel(Guid key)
 		{
-			return DataRowToModel(service.GetModelData(key)); ;
+			return DataRowToModel(service.GetModelData(key, null)); ;
 		}
 
 		/// <summary>
@@ -175,33 +175,33 @@ namespace EB_BLL
 			{
 				SOLLAZO_Project_Model model = new SOLLAZO_Project_Model();
 
-				if (row[SOLLAZO_Project_Model.SOLLAZO_Project.p_id.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Project_DAL.p_id.ToString()] != Convert.DBNull)
 				{
-					model.p_id = new Guid(row[SOLLAZO_Project_Model.SOLLAZO_Project.p_id.ToString()].ToString());
+					model.p_id = new Guid(row[SOLLAZO_Project_DAL.p_id.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_p_id = true;
 				}
-				if (row[SOLLAZO_Project_Model.SOLLAZO_Project.p_name.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Project_DAL.p_name.ToString()] != Convert.DBNull)
 				{
-					model.p_name = (string)row[SOLLAZO_Project_Model.SOLLAZO_Project.p_name.ToString()];
+					model.p_name = (string)row[SOLLAZO_Project_DAL.p_name.ToString()];
 				}
 				else
 				{					
 					model.DBNull_p_name = true;
 				}
-				if (row[SOLLAZO_Project_Model.SOLLAZO_Project.p_content.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Project_DAL.p_content.ToString()] != Convert.DBNull)
 				{
-					model.p_content = (string)row[SOLLAZO_Project_Model.SOLLAZO_Project.p_content.ToString()];
+					model.p_content = (string)row[SOLLAZO_Project_DAL.p_content.ToString()];
 				}
 				else
 				{					
 					model.DBNull_p_content = true;
 				}
-				if (row[SOLLAZO_Project_Model.SOLLAZO_Project.p_index.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Project_DAL.p_index.ToString()] != Convert.DBNull)
 				{
-					model.p_index = int.Parse(row[SOLLAZO_Project_Model.SOLLAZO_Project.p_index.ToString()].ToString());
+					model.p_index = int.Parse(row[SOLLAZO_Project_DAL.p_index.ToString()].ToString());
 				}
 				else
 				{					

@@ -43,7 +43,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Add(SOLLAZO_Teacher_Model model)
 		{			
-			return service.Add(model);
+			return service.Add(model, null);
 		}
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Update(SOLLAZO_Teacher_Model model)
 		{			
-			return service.Update(model);
+			return service.Update(model, null);
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{			
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_id.ToString()), tran, service.t_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Teacher_DAL.t_id.ToString()), tran, service.t_idParam(key));
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace EB_BLL
 		/// </summary>
 		public SOLLAZO_Teacher_Model GetModel(Guid key)
 		{
-			return DataRowToModel(service.GetModelData(key)); ;
+			return DataRowToModel(service.GetModelData(key, null)); ;
 		}
 
 		/// <summary>
@@ -177,89 +177,89 @@ namespace EB_BLL
 			{
 				SOLLAZO_Teacher_Model model = new SOLLAZO_Teacher_Model();
 
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_id.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_id.ToString()] != Convert.DBNull)
 				{
-					model.t_id = new Guid(row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_id.ToString()].ToString());
+					model.t_id = new Guid(row[SOLLAZO_Teacher_DAL.t_id.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_t_id = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_index.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_index.ToString()] != Convert.DBNull)
 				{
-					model.t_index = int.Parse(row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_index.ToString()].ToString());
+					model.t_index = int.Parse(row[SOLLAZO_Teacher_DAL.t_index.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_t_index = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_user.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_user.ToString()] != Convert.DBNull)
 				{
-					model.t_user = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_user.ToString()];
+					model.t_user = (string)row[SOLLAZO_Teacher_DAL.t_user.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_user = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_pass.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_pass.ToString()] != Convert.DBNull)
 				{
-					model.t_pass = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_pass.ToString()];
+					model.t_pass = (string)row[SOLLAZO_Teacher_DAL.t_pass.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_pass = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_name.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_name.ToString()] != Convert.DBNull)
 				{
-					model.t_name = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_name.ToString()];
+					model.t_name = (string)row[SOLLAZO_Teacher_DAL.t_name.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_name = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_phone.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_phone.ToString()] != Convert.DBNull)
 				{
-					model.t_phone = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_phone.ToString()];
+					model.t_phone = (string)row[SOLLAZO_Teacher_DAL.t_phone.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_phone = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_sex.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_sex.ToString()] != Convert.DBNull)
 				{
-					model.t_sex = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_sex.ToString()];
+					model.t_sex = (string)row[SOLLAZO_Teacher_DAL.t_sex.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_sex = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_note.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_note.ToString()] != Convert.DBNull)
 				{
-					model.t_note = (string)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_note.ToString()];
+					model.t_note = (string)row[SOLLAZO_Teacher_DAL.t_note.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_note = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_islogin.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_islogin.ToString()] != Convert.DBNull)
 				{
-					model.t_islogin = (bool)row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_islogin.ToString()];
+					model.t_islogin = (bool)row[SOLLAZO_Teacher_DAL.t_islogin.ToString()];
 				}
 				else
 				{					
 					model.DBNull_t_islogin = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_cdate.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_cdate.ToString()] != Convert.DBNull)
 				{
-					model.t_cdate = DateTime.Parse(row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_cdate.ToString()].ToString());
+					model.t_cdate = DateTime.Parse(row[SOLLAZO_Teacher_DAL.t_cdate.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_t_cdate = true;
 				}
-				if (row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_udate.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_Teacher_DAL.t_udate.ToString()] != Convert.DBNull)
 				{
-					model.t_udate = DateTime.Parse(row[SOLLAZO_Teacher_Model.SOLLAZO_Teacher.t_udate.ToString()].ToString());
+					model.t_udate = DateTime.Parse(row[SOLLAZO_Teacher_DAL.t_udate.ToString()].ToString());
 				}
 				else
 				{					

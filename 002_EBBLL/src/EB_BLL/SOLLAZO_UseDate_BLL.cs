@@ -41,7 +41,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Add(SOLLAZO_UseDate_Model model)
 		{			
-			return service.Add(model);
+			return service.Add(model, null);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Update(SOLLAZO_UseDate_Model model)
 		{			
-			return service.Update(model);
+			return service.Update(model, null);
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace EB_BLL
 		{
 			if (keys.Length == 1)
 			{				
-				if (!service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_id.ToString()), null, service.ud_idParam(new Guid(keys[0]))))
+				if (!service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_DAL.ud_id.ToString()), null, service.ud_idParam(new Guid(keys[0]))))
 				{
 					return 0;
 				}
@@ -118,7 +118,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{			
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_id.ToString()), tran, service.ud_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_DAL.ud_id.ToString()), tran, service.ud_idParam(key));
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key)
 		{
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_id.ToString()), null, service.ud_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_UseDate_DAL.ud_id.ToString()), null, service.ud_idParam(key));
 		}
 
 		
@@ -155,7 +155,7 @@ namespace EB_BLL
 		/// </summary>
 		public SOLLAZO_UseDate_Model GetModel(Guid key)
 		{
-			return DataRowToModel(service.GetModelData(key)); ;
+			return DataRowToModel(service.GetModelData(key, null)); ;
 		}
 
 		/// <summary>
@@ -175,33 +175,33 @@ namespace EB_BLL
 			{
 				SOLLAZO_UseDate_Model model = new SOLLAZO_UseDate_Model();
 
-				if (row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_id.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_UseDate_DAL.ud_id.ToString()] != Convert.DBNull)
 				{
-					model.ud_id = new Guid(row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_id.ToString()].ToString());
+					model.ud_id = new Guid(row[SOLLAZO_UseDate_DAL.ud_id.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_ud_id = true;
 				}
-				if (row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_date.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_UseDate_DAL.ud_date.ToString()] != Convert.DBNull)
 				{
-					model.ud_date = DateTime.Parse(row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_date.ToString()].ToString());
+					model.ud_date = DateTime.Parse(row[SOLLAZO_UseDate_DAL.ud_date.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_ud_date = true;
 				}
-				if (row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_eid.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_UseDate_DAL.ud_eid.ToString()] != Convert.DBNull)
 				{
-					model.ud_eid = new Guid(row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_eid.ToString()].ToString());
+					model.ud_eid = new Guid(row[SOLLAZO_UseDate_DAL.ud_eid.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_ud_eid = true;
 				}
-				if (row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_index.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_UseDate_DAL.ud_index.ToString()] != Convert.DBNull)
 				{
-					model.ud_index = int.Parse(row[SOLLAZO_UseDate_Model.SOLLAZO_UseDate.ud_index.ToString()].ToString());
+					model.ud_index = int.Parse(row[SOLLAZO_UseDate_DAL.ud_index.ToString()].ToString());
 				}
 				else
 				{					

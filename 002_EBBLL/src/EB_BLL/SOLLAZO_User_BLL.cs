@@ -43,7 +43,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Add(SOLLAZO_User_Model model)
 		{			
-			return service.Add(model);
+			return service.Add(model, null);
 		}
 
 		/// <summary>
@@ -59,7 +59,7 @@ namespace EB_BLL
 		/// </summary>
 		public bool Update(SOLLAZO_User_Model model)
 		{			
-			return service.Update(model);
+			return service.Update(model, null);
 		}
 
 		/// <summary>
@@ -120,7 +120,7 @@ namespace EB_BLL
 		/// <returns></returns>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{			
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_User_Model.SOLLAZO_User.u_id.ToString()), tran, service.u_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_User_DAL.u_id.ToString()), tran, service.u_idParam(key));
 		}
 
 		/// <summary>
@@ -157,7 +157,7 @@ namespace EB_BLL
 		/// </summary>
 		public SOLLAZO_User_Model GetModel(Guid key)
 		{
-			return DataRowToModel(service.GetModelData(key)); ;
+			return DataRowToModel(service.GetModelData(key, null)); ;
 		}
 
 		/// <summary>
@@ -177,89 +177,89 @@ namespace EB_BLL
 			{
 				SOLLAZO_User_Model model = new SOLLAZO_User_Model();
 
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_id.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_id.ToString()] != Convert.DBNull)
 				{
-					model.u_id = new Guid(row[SOLLAZO_User_Model.SOLLAZO_User.u_id.ToString()].ToString());
+					model.u_id = new Guid(row[SOLLAZO_User_DAL.u_id.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_u_id = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_index.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_index.ToString()] != Convert.DBNull)
 				{
-					model.u_index = int.Parse(row[SOLLAZO_User_Model.SOLLAZO_User.u_index.ToString()].ToString());
+					model.u_index = int.Parse(row[SOLLAZO_User_DAL.u_index.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_u_index = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_user.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_user.ToString()] != Convert.DBNull)
 				{
-					model.u_user = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_user.ToString()];
+					model.u_user = (string)row[SOLLAZO_User_DAL.u_user.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_user = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_pass.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_pass.ToString()] != Convert.DBNull)
 				{
-					model.u_pass = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_pass.ToString()];
+					model.u_pass = (string)row[SOLLAZO_User_DAL.u_pass.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_pass = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_name.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_name.ToString()] != Convert.DBNull)
 				{
-					model.u_name = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_name.ToString()];
+					model.u_name = (string)row[SOLLAZO_User_DAL.u_name.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_name = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_phone.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_phone.ToString()] != Convert.DBNull)
 				{
-					model.u_phone = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_phone.ToString()];
+					model.u_phone = (string)row[SOLLAZO_User_DAL.u_phone.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_phone = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_sex.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_sex.ToString()] != Convert.DBNull)
 				{
-					model.u_sex = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_sex.ToString()];
+					model.u_sex = (string)row[SOLLAZO_User_DAL.u_sex.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_sex = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_note.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_note.ToString()] != Convert.DBNull)
 				{
-					model.u_note = (string)row[SOLLAZO_User_Model.SOLLAZO_User.u_note.ToString()];
+					model.u_note = (string)row[SOLLAZO_User_DAL.u_note.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_note = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_islogin.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_islogin.ToString()] != Convert.DBNull)
 				{
-					model.u_islogin = (bool)row[SOLLAZO_User_Model.SOLLAZO_User.u_islogin.ToString()];
+					model.u_islogin = (bool)row[SOLLAZO_User_DAL.u_islogin.ToString()];
 				}
 				else
 				{					
 					model.DBNull_u_islogin = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_cdate.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_cdate.ToString()] != Convert.DBNull)
 				{
-					model.u_cdate = DateTime.Parse(row[SOLLAZO_User_Model.SOLLAZO_User.u_cdate.ToString()].ToString());
+					model.u_cdate = DateTime.Parse(row[SOLLAZO_User_DAL.u_cdate.ToString()].ToString());
 				}
 				else
 				{					
 					model.DBNull_u_cdate = true;
 				}
-				if (row[SOLLAZO_User_Model.SOLLAZO_User.u_udate.ToString()] != Convert.DBNull)
+				if (row[SOLLAZO_User_DAL.u_udate.ToString()] != Convert.DBNull)
 				{
-					model.u_udate = DateTime.Parse(row[SOLLAZO_User_Model.SOLLAZO_User.u_udate.ToString()].ToString());
+					model.u_udate = DateTime.Parse(row[SOLLAZO_User_DAL.u_udate.ToString()].ToString());
 				}
 				else
 				{					

@@ -264,7 +264,7 @@ namespace EB_BLL
             using (SqlConnection conn = new SqlConnection(WebConnection.ConnectionString))
             {
                 conn.Open();
-                bool isLock = model.b_stype == (int)UseTimeDistribution.指定时间;
+                bool isLock = model.b_stype == (int)UseTimeDistribution.Fixed;
                 var level2 = isLock ? IsolationLevel.Serializable : IsolationLevel.ReadCommitted;
                 var useBLL = new SOLLAZO_EquipmentUse_BLL();
                 SqlTransaction tran = conn.BeginTransaction(level2);
@@ -313,14 +313,14 @@ namespace EB_BLL
                 {
                     tran.Rollback(); return "该预约已取消，无法提交审核！";
                 }
-                if (booking.b_tVerify != (int)Verify.未审核)
+                if (booking.b_tVerify != (int)Verify.NotVerify)
                 {
                     tran.Rollback(); return "该申请预约已审核，无需重复审核！";
                 }
 
                 if (IsTeacherOfBookingStudent(bid, tid, tran))
                 {
-                    if (service.TeacherVerify(bid, v ? Verify.通过 : Verify.不通过, note, tran) == false)
+                    if (service.TeacherVerify(bid, v ? Verify.Passed : Verify.Not_Passed, note, tran) == false)
                     {
                         tran.Rollback(); return "系统错误！";
                     }
@@ -351,11 +351,11 @@ namespace EB_BLL
                 {
                     tran.Rollback(); return "该预约已取消，无法提交审核！";
                 }
-                if (booking.b_tVerify != (int)Verify.通过)
+                if (booking.b_tVerify != (int)Verify.Passed)
                 {
                     tran.Rollback(); return "需教师审核通过才能设置审核！";
                 }
-                if (booking.b_mVerify != (int)Verify.未审核)
+                if (booking.b_mVerify != (int)Verify.NotVerify)
                 {
                     tran.Rollback(); return "该申请预约已审核，无需重复审核！";
                 }
@@ -393,11 +393,11 @@ namespace EB_BLL
                 {
                     tran.Rollback(); return "该预约已取消，无法提交审核！";
                 }
-                if (booking.b_mVerify != (int)Verify.未审核)
+                if (booking.b_mVerify != (int)Verify.NotVerify)
                 {
                     tran.Rollback(); return "该申请预约已审核，无需重复审核！";
                 }
-                if (booking.b_tVerify != (int)Verify.通过)
+                if (booking.b_tVerify != (int)Verify.Passed)
                 {
                     tran.Rollback(); return "需教师审核通过才能设置预约成功！";
                 }
@@ -437,9 +437,9 @@ namespace EB_BLL
             var typename = string.Empty;
             switch ((UseTimeDistribution)b_stype)
             {
-                case UseTimeDistribution.指定时间: typename = "指定时间"; break;
-                case UseTimeDistribution.灵活分配: typename = "指定时间，如果发生重叠可联系用户商讨分配的时间"; break;
-                case UseTimeDistribution.管理员分配: typename = "由管理员分配"; break;
+                case UseTimeDistribution.Fixed: typename = "指定时间"; break;
+                case UseTimeDistribution.Fixed_Distribution: typename = "指定时间，如果发生重叠可联系用户商讨分配的时间"; break;
+                case UseTimeDistribution.Distribution: typename = "由管理员分配"; break;
             }
             return typename;
         }

@@ -200,7 +200,7 @@ namespace EB_BLL
         /// </summary>
         public EldaTor.SOLLAZO_Employee_Model GetModel(Guid key)
         {
-            return DataRowToModel(service.GetModelData(key));
+            return DataRowToModel(service.GetModelData(key, null));
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace EB_BLL
 			if(keys.Length==1)
 			{
 			    System.Guid key=new System.Guid( keys[0]);
-				bool isSussess=service.Delete(string.Format("{0}=@{0}", service.Columns.l_id),null,service.l_idParam(key));
+				bool isSussess=service.Delete(string.Format("{0}=@{0}", SOLLAZO_Log_DAL.l_id),null,service.l_idParam(key));
 				return isSussess==false?0:1;
 			}
 			else if(keys.Length>1)
@@ -75,13 +75,13 @@ namespace EB_BLL
 
 		public bool Delete(System.Guid key,System.Data.SqlClient.SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", service.Columns.l_id),tran,service.l_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Log_DAL.l_id),tran,service.l_idParam(key));
 		}
 
 		public bool Delete(System.Guid key)
 		{
 
-			return service.Delete(string.Format("{0}=@{0}", service.Columns.l_id),null,service.l_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Log_DAL.l_id),null,service.l_idParam(key));
 		}
 
 
@@ -105,27 +105,27 @@ namespace EB_BLL
 			if (row!=null)
 			{
 				EldaTor.SOLLAZO_Log_Model model=new EldaTor.SOLLAZO_Log_Model();
-				if (row[this.service.Columns.l_id]!=Convert.DBNull)
+				if (row[SOLLAZO_Log_DAL.l_id]!=Convert.DBNull)
 				{
-					model.l_id = (System.Guid)row[this.service.Columns.l_id];
+					model.l_id = (System.Guid)row[SOLLAZO_Log_DAL.l_id];
 				}
 				else
 				{
 					model.DBNull_l_id=true;
 				}
 
-				if (row[this.service.Columns.l_index]!=Convert.DBNull)
+				if (row[SOLLAZO_Log_DAL.l_index]!=Convert.DBNull)
 				{
-					model.l_index = (int)row[this.service.Columns.l_index];
+					model.l_index = (int)row[SOLLAZO_Log_DAL.l_index];
 				}
 				else
 				{
 					model.DBNull_l_index=true;
 				}
 
-				if (row[this.service.Columns.l_name]!=Convert.DBNull)
+				if (row[SOLLAZO_Log_DAL.l_name]!=Convert.DBNull)
 				{
-					model.l_name = (string)row[this.service.Columns.l_name];
+					model.l_name = (string)row[SOLLAZO_Log_DAL.l_name];
 				}
 				else
 				{
@@ -141,18 +141,18 @@ namespace EB_BLL
 					model.DBNull_l_note=true;
 				}
 
-				if (row[this.service.Columns.l_cdate]!=Convert.DBNull)
+				if (row[SOLLAZO_Log_DAL.l_cdate]!=Convert.DBNull)
 				{
-					model.l_cdate = (System.DateTime)row[this.service.Columns.l_cdate];
+					model.l_cdate = (System.DateTime)row[SOLLAZO_Log_DAL.l_cdate];
 				}
 				else
 				{
 					model.DBNull_l_cdate=true;
 				}
 
-				if (row[this.service.Columns.l_udate]!=Convert.DBNull)
+				if (row[SOLLAZO_Log_DAL.l_udate]!=Convert.DBNull)
 				{
-					model.l_udate = (System.DateTime)row[this.service.Columns.l_udate];
+					model.l_udate = (System.DateTime)row[SOLLAZO_Log_DAL.l_udate];
 				}
 				else
 				{

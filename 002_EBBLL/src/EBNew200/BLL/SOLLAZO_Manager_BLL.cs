@@ -36,7 +36,7 @@ namespace EB_BLL
 			if(keys.Length==1)
 			{
 			    System.Guid key=new System.Guid( keys[0]);
-				bool isSussess=service.Delete(string.Format("{0}=@{0}", service.Columns.mr_id),null,service.mr_idParam(key));
+				bool isSussess=service.Delete(string.Format("{0}=@{0}", SOLLAZO_Manager_DAL.mr_id),null,service.mr_idParam(key));
 				return isSussess==false?0:1;
 			}
 			else if(keys.Length>1)
@@ -65,13 +65,13 @@ namespace EB_BLL
 
 		public bool Delete(System.Guid key,System.Data.SqlClient.SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", service.Columns.mr_id),tran,service.mr_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Manager_DAL.mr_id),tran,service.mr_idParam(key));
 		}
 
 		public bool Delete(System.Guid key)
 		{
 
-			return service.Delete(string.Format("{0}=@{0}", service.Columns.mr_id),null,service.mr_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Manager_DAL.mr_id),null,service.mr_idParam(key));
 		}
 
 
@@ -95,27 +95,27 @@ namespace EB_BLL
 			if (row!=null)
 			{
 				EldaTor.SOLLAZO_Manager_Model model=new EldaTor.SOLLAZO_Manager_Model();
-				if (row[this.service.Columns.mr_id]!=Convert.DBNull)
+				if (row[SOLLAZO_Manager_DAL.mr_id]!=Convert.DBNull)
 				{
-					model.mr_id = (System.Guid)row[this.service.Columns.mr_id];
+					model.mr_id = (System.Guid)row[SOLLAZO_Manager_DAL.mr_id];
 				}
 				else
 				{
 					model.DBNull_mr_id=true;
 				}
 
-				if (row[this.service.Columns.mr_index]!=Convert.DBNull)
+				if (row[SOLLAZO_Manager_DAL.mr_index]!=Convert.DBNull)
 				{
-					model.mr_index = (int)row[this.service.Columns.mr_index];
+					model.mr_index = (int)row[SOLLAZO_Manager_DAL.mr_index];
 				}
 				else
 				{
 					model.DBNull_mr_index=true;
 				}
 
-				if (row[this.service.Columns.mr_name]!=Convert.DBNull)
+				if (row[SOLLAZO_Manager_DAL.mr_name]!=Convert.DBNull)
 				{
-					model.mr_name = (string)row[this.service.Columns.mr_name];
+					model.mr_name = (string)row[SOLLAZO_Manager_DAL.mr_name];
 				}
 				else
 				{
@@ -156,18 +156,18 @@ namespace EB_BLL
                 {
                     model.DBNull_mr_notAllowLogin = true;
                 }
-				if (row[this.service.Columns.mr_cdate]!=Convert.DBNull)
+				if (row[SOLLAZO_Manager_DAL.mr_cdate]!=Convert.DBNull)
 				{
-					model.mr_cdate = (System.DateTime)row[this.service.Columns.mr_cdate];
+					model.mr_cdate = (System.DateTime)row[SOLLAZO_Manager_DAL.mr_cdate];
 				}
 				else
 				{
 					model.DBNull_mr_cdate=true;
 				}
 
-				if (row[this.service.Columns.mr_udate]!=Convert.DBNull)
+				if (row[SOLLAZO_Manager_DAL.mr_udate]!=Convert.DBNull)
 				{
-					model.mr_udate = (System.DateTime)row[this.service.Columns.mr_udate];
+					model.mr_udate = (System.DateTime)row[SOLLAZO_Manager_DAL.mr_udate];
 				}
 				else
 				{

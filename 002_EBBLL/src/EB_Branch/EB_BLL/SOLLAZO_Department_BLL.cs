@@ -72,7 +72,7 @@ namespace EB_BLL
         {
             if (keys.Length == 1)
             {
-                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_Model.Key_d_id), null,
+                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_DAL.d_id), null,
                                    service.d_idParam(new Guid(keys[0]))))
                 {
                     return 1;
@@ -105,12 +105,12 @@ namespace EB_BLL
         ///</summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_Model.Key_d_id), tran, service.d_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_DAL.d_id), tran, service.d_idParam(key));
         }
 
         public bool Delete(Guid key)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_Model.Key_d_id), null, service.d_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Department_DAL.d_id), null, service.d_idParam(key));
         }
         #endregion
 
@@ -518,7 +518,7 @@ namespace EB_BLL
                 sb.Append(",");
             }
             string inids = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1).ToString() : string.Empty;
-            string sql = string.Format("Select {0} From SOLLAZO_Department Where d_parent in ({1})", SOLLAZO_Department_Model.Key_d_id, inids);
+            string sql = string.Format("Select {0} From SOLLAZO_Department Where d_parent in ({1})", SOLLAZO_Department_DAL.d_id, inids);
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sql);
         }
         #endregion

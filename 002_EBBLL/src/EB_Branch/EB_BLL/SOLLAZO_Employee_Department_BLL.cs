@@ -70,7 +70,7 @@ namespace EB_BLL
 		{
 			if (keys.Length == 1)
 			{
-				if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_Model.Key_ed_id), null, service.ed_idParam(new Guid(keys[0]))))
+				if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_DAL.ed_id), null, service.ed_idParam(new Guid(keys[0]))))
 				{
 					return 1;
 				}
@@ -102,12 +102,12 @@ namespace EB_BLL
 		///</summary>
 		public bool Delete(Guid key, SqlTransaction tran)
 		{
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_Model.Key_ed_id), tran, service.ed_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_DAL.ed_id), tran, service.ed_idParam(key));
 		}
 
 		public bool Delete(Guid key)
 		{
-			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_Model.Key_ed_id), null, service.ed_idParam(key));
+			return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Employee_Department_DAL.ed_id), null, service.ed_idParam(key));
 		}
 		#endregion
 

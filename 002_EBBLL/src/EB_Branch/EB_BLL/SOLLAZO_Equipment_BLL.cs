@@ -69,7 +69,7 @@ namespace EB_BLL
         {
             if (keys.Length == 1)
             {
-                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_Model.Key_e_id), null, service.e_idParam(new Guid(keys[0]))))
+                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_DAL.e_id), null, service.e_idParam(new Guid(keys[0]))))
                 {
                     return 1;
                 }
@@ -101,12 +101,12 @@ namespace EB_BLL
         ///</summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_Model.Key_e_id), tran, service.e_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_DAL.e_id), tran, service.e_idParam(key));
         }
 
         public bool Delete(Guid key)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_Model.Key_e_id), null, service.e_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_Equipment_DAL.e_id), null, service.e_idParam(key));
         }
         #endregion
 

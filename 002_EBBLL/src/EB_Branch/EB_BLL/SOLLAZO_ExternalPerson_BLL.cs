@@ -69,7 +69,7 @@ namespace EB_BLL
         {
             if (keys.Length == 1)
             {
-                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_Model.Key_dep_id), null, service.dep_idParam(new Guid(keys[0]))))
+                if (service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_DAL.dep_id), null, service.dep_idParam(new Guid(keys[0]))))
                 {
                     return 1;
                 }
@@ -101,12 +101,12 @@ namespace EB_BLL
         ///</summary>
         public bool Delete(Guid key, SqlTransaction tran)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_Model.Key_dep_id), tran, service.dep_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_DAL.dep_id), tran, service.dep_idParam(key));
         }
 
         public bool Delete(Guid key)
         {
-            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_Model.Key_dep_id), null, service.dep_idParam(key));
+            return service.Delete(string.Format("{0}=@{0}", SOLLAZO_ExternalPerson_DAL.dep_id), null, service.dep_idParam(key));
         }
         #endregion
 

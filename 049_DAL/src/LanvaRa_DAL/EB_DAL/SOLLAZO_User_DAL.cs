@@ -86,32 +86,32 @@ namespace EB_DAL
             if(model.IsAssignment_u_user)
             {
                 columns.Add(u_user);
-                params_sp.Add(u_userParam(model.DBNull_u_user ? DBNull.Value : model.u_user));
+                params_sp.Add(u_userParam(model.DBNull_u_user ? DBNull.Value : (object)model.u_user));
             }
             if(model.IsAssignment_u_pass)
             {
                 columns.Add(u_pass);
-                params_sp.Add(u_passParam(model.DBNull_u_pass ? DBNull.Value : model.u_pass));
+                params_sp.Add(u_passParam(model.DBNull_u_pass ? DBNull.Value : (object)model.u_pass));
             }
             if(model.IsAssignment_u_name)
             {
                 columns.Add(u_name);
-                params_sp.Add(u_nameParam(model.DBNull_u_name ? DBNull.Value : model.u_name));
+                params_sp.Add(u_nameParam(model.DBNull_u_name ? DBNull.Value : (object)model.u_name));
             }
             if(model.IsAssignment_u_phone)
             {
                 columns.Add(u_phone);
-                params_sp.Add(u_phoneParam(model.DBNull_u_phone ? DBNull.Value : model.u_phone));
+                params_sp.Add(u_phoneParam(model.DBNull_u_phone ? DBNull.Value : (object)model.u_phone));
             }
             if(model.IsAssignment_u_sex)
             {
                 columns.Add(u_sex);
-                params_sp.Add(u_sexParam(model.DBNull_u_sex ? DBNull.Value : model.u_sex));
+                params_sp.Add(u_sexParam(model.DBNull_u_sex ? DBNull.Value : (object)model.u_sex));
             }
             if(model.IsAssignment_u_note)
             {
                 columns.Add(u_note);
-                params_sp.Add(u_noteParam(model.DBNull_u_note ? DBNull.Value : model.u_note));
+                params_sp.Add(u_noteParam(model.DBNull_u_note ? DBNull.Value : (object)model.u_note));
             }
             if(model.IsAssignment_u_islogin)
             {
@@ -170,32 +170,32 @@ namespace EB_DAL
             if(model.IsAssignment_u_user)
             {
                 sql.Append(string.Format("{0} = @{0},", u_user));
-                params_sp.Add(u_userParam(model.DBNull_u_user ? DBNull.Value : model.u_user));
+                params_sp.Add(u_userParam(model.DBNull_u_user ? DBNull.Value : (object)model.u_user));
             }
             if(model.IsAssignment_u_pass)
             {
                 sql.Append(string.Format("{0} = @{0},", u_pass));
-                params_sp.Add(u_passParam(model.DBNull_u_pass ? DBNull.Value : model.u_pass));
+                params_sp.Add(u_passParam(model.DBNull_u_pass ? DBNull.Value : (object)model.u_pass));
             }
             if(model.IsAssignment_u_name)
             {
                 sql.Append(string.Format("{0} = @{0},", u_name));
-                params_sp.Add(u_nameParam(model.DBNull_u_name ? DBNull.Value : model.u_name));
+                params_sp.Add(u_nameParam(model.DBNull_u_name ? DBNull.Value : (object)model.u_name));
             }
             if(model.IsAssignment_u_phone)
             {
                 sql.Append(string.Format("{0} = @{0},", u_phone));
-                params_sp.Add(u_phoneParam(model.DBNull_u_phone ? DBNull.Value : model.u_phone));
+                params_sp.Add(u_phoneParam(model.DBNull_u_phone ? DBNull.Value : (object)model.u_phone));
             }
             if(model.IsAssignment_u_sex)
             {
                 sql.Append(string.Format("{0} = @{0},", u_sex));
-                params_sp.Add(u_sexParam(model.DBNull_u_sex ? DBNull.Value : model.u_sex));
+                params_sp.Add(u_sexParam(model.DBNull_u_sex ? DBNull.Value : (object)model.u_sex));
             }
             if(model.IsAssignment_u_note)
             {
                 sql.Append(string.Format("{0} = @{0},", u_note));
-                params_sp.Add(u_noteParam(model.DBNull_u_note ? DBNull.Value : model.u_note));
+                params_sp.Add(u_noteParam(model.DBNull_u_note ? DBNull.Value : (object)model.u_note));
             }
             if(model.IsAssignment_u_islogin)
             {

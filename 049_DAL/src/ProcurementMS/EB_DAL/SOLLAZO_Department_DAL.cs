@@ -437,5 +437,16 @@ namespace EB_DAL
 
         #endregion
         #endregion
+
+        #region Exists
+        /// <summary>
+        /// 是否存在该记录：type 为列在 GetAllColumn() 中的序号（0 为主键），value 为该列的值
+        /// </summary>
+        public bool Exists(string value, int type)
+        {
+            string column = GetAllColumn().Split(',')[type].Trim();
+            return isExist(string.Format("{0}=@value", column), new SqlParameter("@value", value));
+        }
+        #endregion
     }
 }
