@@ -210,6 +210,105 @@ namespace EB_BLL
                     model.DBNull_e_udate = true;
                 }
 
+                if (row["e_img"] != Convert.DBNull)
+                {
+                    model.e_img = (string)row["e_img"];
+                }
+                else
+                {
+                    model.DBNull_e_img = true;
+                }
+
+                if (row["e_allow"] != Convert.DBNull)
+                {
+                    model.e_allow = (bool)row["e_allow"];
+                }
+                else
+                {
+                    model.DBNull_e_allow = true;
+                }
+
+                if (row["e_said"] != Convert.DBNull)
+                {
+                    model.e_said = (Guid)row["e_said"];
+                }
+                else
+                {
+                    model.DBNull_e_said = true;
+                }
+
+                if (row["e_max"] != Convert.DBNull)
+                {
+                    model.e_max = (int)row["e_max"];
+                }
+                else
+                {
+                    model.DBNull_e_max = true;
+                }
+
+                if (row["e_min"] != Convert.DBNull)
+                {
+                    model.e_min = (int)row["e_min"];
+                }
+                else
+                {
+                    model.DBNull_e_min = true;
+                }
+
+                if (row["e_before"] != Convert.DBNull)
+                {
+                    model.e_before = (int)row["e_before"];
+                }
+                else
+                {
+                    model.DBNull_e_before = true;
+                }
+
+                if (row["e_before2"] != Convert.DBNull)
+                {
+                    model.e_before2 = (int)row["e_before2"];
+                }
+                else
+                {
+                    model.DBNull_e_before2 = true;
+                }
+
+                if (row["e_fee"] != Convert.DBNull)
+                {
+                    model.e_fee = (decimal)row["e_fee"];
+                }
+                else
+                {
+                    model.DBNull_e_fee = true;
+                }
+
+                if (row["e_eno"] != Convert.DBNull)
+                {
+                    model.e_eno = (int)row["e_eno"];
+                }
+                else
+                {
+                    model.DBNull_e_eno = true;
+                }
+
+                if (row["e_top"] != Convert.DBNull)
+                {
+                    model.e_top = (int)row["e_top"];
+                }
+                else
+                {
+                    model.DBNull_e_top = true;
+                }
+
+                if (row["e_left"] != Convert.DBNull)
+                {
+                    model.e_left = (int)row["e_left"];
+                }
+                else
+                {
+                    model.DBNull_e_left = true;
+                }
+
                 return model;
             }
             else
@@ -243,6 +342,22 @@ namespace EB_BLL
         public DataTable GetOption()
         {
             return service.GetOption();
+        }
+
+        ///<summary>
+        ///设备使用时长汇总（按 groupColumn 分组：""、e_name、u_name、p_name）
+        ///</summary>
+        public DataTable GetEquipmenetUseTime(string where, SqlParameter[] param, string groupColumn)
+        {
+            return service.GetEquipmentUseTime(where, param, groupColumn);
+        }
+
+        ///<summary>
+        ///设备使用统计
+        ///</summary>
+        public DataTable GetEquipmentUseStatistics()
+        {
+            return service.GetEquipmentUseStatistics();
         }
         #endregion
         #endregion
