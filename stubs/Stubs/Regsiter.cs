@@ -64,17 +64,23 @@ namespace regsiter
             string cpu = Environment.GetEnvironmentVariable("PROCESSOR_IDENTIFIER");
             if (File.Exists("/proc/cpuinfo"))
             {
-                string line = File.ReadAllLines("/proc/cpuinfo").FirstOrDefault(l => l.StartsWith("model name"));
-                if (line != null)
-                {
-                    cpu = line.Substring(line.IndexOf(':') + 1).Trim();
-                }
+                // 第一颗处理器：x86 取 model name，ARM 取 implementer/variant/part/revision 组成的标识
+                string[] lines = File.ReadAllLines("/proc/cpuinfo").TakeWhile(l => l.Trim().Length > 0).ToArray();
+                string model = lines.Where(l => l.StartsWith("model name")).Select(Value).FirstOrDefault();
+                string id = string.Concat(lines.Where(l => l.StartsWith("CPU ") && !l.StartsWith("CPU architecture"))
+                    .Select(l => Value(l).Replace("0x", string.Empty))).ToUpper();
+                cpu = model ?? (id.Length > 0 ? id : cpu);
             }
             string mac = NetworkInterface.GetAllNetworkInterfaces()
                 .Where(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback)
                 .Select(n => n.GetPhysicalAddress().ToString())
                 .FirstOrDefault(a => a.Length > 0);
             return (cpu ?? string.Empty).Replace('|', ' ') + "|" + (mac ?? string.Empty);
+        }
+
+        private static string Value(string line)
+        {
+            return line.Substring(line.IndexOf(':') + 1).Trim();
         }
     }
 }

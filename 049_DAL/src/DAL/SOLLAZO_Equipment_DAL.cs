@@ -543,9 +543,14 @@ namespace EB_DAL
                 From ((SOLLAZO_EquipmentUse INNER JOIN SOLLAZO_Equipment ON eu_eid = e_id) INNER JOIN SOLLAZO_User ON eu_uid = u_id)
                 LEFT OUTER JOIN SOLLAZO_Project ON eu_pid = p_id
                 {1} {2} {3}",
-                group ? groupColumn : "N'合计'", string.IsNullOrEmpty(where) ? string.Empty : "Where " + where,
+                group ? groupColumn : "@groupName", string.IsNullOrEmpty(where) ? string.Empty : "Where " + where,
                 group ? "Group by " + groupColumn : string.Empty, group ? "Order by " + groupColumn : string.Empty);
-            return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strSql, param);
+            List<SqlParameter> list = new List<SqlParameter>(param ?? new SqlParameter[0]);
+            if (!group)
+            {
+                list.Add(new SqlParameter("@groupName", SqlDbType.NVarChar) { Value = "合计" });
+            }
+            return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, strSql, list.ToArray());
         }
 
         /// <summary>
