@@ -109,14 +109,13 @@ namespace EvmeTix
 
         #region 下拉列表
         /// <summary>
-        /// 用两列的表（第 0 列值，第 1 列文本）填充列表控件
+        /// 用两列的表（第 0 列值，第 1 列文本）向列表控件追加选项
         /// </summary>
         /// <param name="dt">数据</param>
         /// <param name="ctl">DropDownList、CheckBoxList 等</param>
         /// <param name="addEmpty">是否先加一个空项“请选择”</param>
         public static void FillDwList(DataTable dt, ListControl ctl, bool addEmpty)
         {
-            ctl.Items.Clear();
             if (addEmpty)
             {
                 ctl.Items.Add(new ListItem("请选择", string.Empty));
