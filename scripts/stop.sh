@@ -3,7 +3,7 @@
 cd "$(dirname "$0")/.."
 RUN="$PWD/.run"
 [ -f "$RUN/nginx.pid" ] && nginx -c "$RUN/nginx.conf" -p "$RUN" -s stop 2>/dev/null
-for p in fastcgi; do
+for p in fastcgi sqlserver; do
     if [ -f "$RUN/$p.pid" ]; then
         kill "$(cat "$RUN/$p.pid")" 2>/dev/null
         rm -f "$RUN/$p.pid"
