@@ -44,12 +44,13 @@ namespace SqlServerStandIn
             conn.CreateFunction("YEAR", (string d) => d == null ? (long?)null : Date(d).Year);
             conn.CreateFunction("MONTH", (string d) => d == null ? (long?)null : Date(d).Month);
             conn.CreateFunction("DAY", (string d) => d == null ? (long?)null : Date(d).Day);
-            conn.CreateFunction("EB_FMT", (string d, long style) => d == null ? null : Date(d).ToString(style switch
+            conn.CreateFunction("EB_FMT", (string d, long style, long len) => d == null ? null : Cut(Date(d).ToString(style switch
             {
                 23 => "yyyy-MM-dd", 112 => "yyyyMMdd", 108 or 8 => "HH:mm:ss", 121 => "yyyy-MM-dd HH:mm:ss.fff", _ => "yyyy-MM-dd HH:mm:ss",
-            }, CultureInfo.InvariantCulture));
+            }, CultureInfo.InvariantCulture), len));
         }
 
+        static string Cut(string s, long len) => len > 0 && s.Length > len ? s.Substring(0, (int)len) : s;
         static string Canon(DateTime d) => (string)Translator.Canon(d);
         static DateTime Date(string s) => DateTime.Parse(s, CultureInfo.InvariantCulture);
 

@@ -346,6 +346,7 @@ namespace SqlServerStandIn
                             if (commas.Count > 1 && decl?.Kind == T.Str)
                             {
                                 t[i] = new Tok('W', "EB_FMT");
+                                t.InsertRange(c, new[] { new Tok('O', ","), new Tok('N', decl.Length.ToString()) });
                                 t.RemoveRange(i + 2, commas[0] - i - 1);
                                 break;
                             }
