@@ -251,6 +251,7 @@ namespace SqlServerStandIn
                     int max = vals.Select(v => v.ToString().Length).DefaultIfEmpty(0).Max();
                     if (max > (type.Length > 0 ? type.Length : 4000)) type = type with { Length = max > 4000 ? -1 : 0 };
                 }
+                if (type.Kind == T.Bin && vals.Any(v => v is byte[] b && b.Length > 8000)) type = type with { Length = -1 };
                 res.Cols[i] = (name, type, false);
                 foreach (var r in res.Rows) r[i] = Convert(r[i], type);
             }
