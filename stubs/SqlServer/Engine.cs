@@ -22,7 +22,6 @@ namespace SqlServerStandIn
     public class Engine : IDisposable
     {
         public static string DbPath;
-        static readonly object SchemaLock = new object();
         readonly SqliteConnection conn;
         public bool InTran;
 
