@@ -22,7 +22,6 @@ namespace SqlServerStandIn
     public class Engine : IDisposable
     {
         public static string DbPath;
-        static readonly object SchemaLock = new object();
         readonly SqliteConnection conn;
         public bool InTran;
 
@@ -44,12 +43,13 @@ namespace SqlServerStandIn
             conn.CreateFunction("YEAR", (string d) => d == null ? (long?)null : Date(d).Year);
             conn.CreateFunction("MONTH", (string d) => d == null ? (long?)null : Date(d).Month);
             conn.CreateFunction("DAY", (string d) => d == null ? (long?)null : Date(d).Day);
-            conn.CreateFunction("EB_FMT", (string d, long style) => d == null ? null : Date(d).ToString(style switch
+            conn.CreateFunction("EB_FMT", (string d, long style, long len) => d == null ? null : Cut(Date(d).ToString(style switch
             {
                 23 => "yyyy-MM-dd", 112 => "yyyyMMdd", 108 or 8 => "HH:mm:ss", 121 => "yyyy-MM-dd HH:mm:ss.fff", _ => "yyyy-MM-dd HH:mm:ss",
-            }, CultureInfo.InvariantCulture));
+            }, CultureInfo.InvariantCulture), len));
         }
 
+        static string Cut(string s, long len) => len > 0 && s.Length > len ? s.Substring(0, (int)len) : s;
         static string Canon(DateTime d) => (string)Translator.Canon(d);
         static DateTime Date(string s) => DateTime.Parse(s, CultureInfo.InvariantCulture);
 
@@ -250,6 +250,7 @@ namespace SqlServerStandIn
                     int max = vals.Select(v => v.ToString().Length).DefaultIfEmpty(0).Max();
                     if (max > (type.Length > 0 ? type.Length : 4000)) type = type with { Length = max > 4000 ? -1 : 0 };
                 }
+                if (type.Kind == T.Bin && vals.Any(v => v is byte[] b && b.Length > 8000)) type = type with { Length = -1 };
                 res.Cols[i] = (name, type, false);
                 foreach (var r in res.Rows) r[i] = Convert(r[i], type);
             }
