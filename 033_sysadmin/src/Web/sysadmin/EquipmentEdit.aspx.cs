@@ -46,8 +46,8 @@ public class sysadmin_EquipmentEdit : System.Web.UI.Page
                 string id = Request["deleteudid"];
                 SOLLAZO_UseDate_BLL udbll = new SOLLAZO_UseDate_BLL();
                 SOLLAZO_EquipmentUse_BLL ebll = new SOLLAZO_EquipmentUse_BLL();
-                udbll.Delete(new string[] { id });
                 ebll.Delete(ebll.GetUseDateEuId(id));
+                udbll.Delete(new string[] { id });
 
                 jo.Accumulate("state", -1);
                 Response.Write(jo);
