@@ -111,7 +111,7 @@ public class user_MyTestAnswer : System.Web.UI.Page, System.Web.SessionState.IRe
     private SqlWhere BuilderWhere()
     {
         SqlWhere where = new SqlWhere();
-        where.Add("aq_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equal, false);
+        where.Add("aq_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equals, false);
         return where;
     }
 

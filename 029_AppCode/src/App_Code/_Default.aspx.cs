@@ -9,7 +9,7 @@ using EB_BLL;
 using EldaTor;
 using EvmeTix;
 
-    public class _Default : System.Web.UI.Page
+    public class BKLogin : System.Web.UI.Page
     {
         protected HtmlHead Head1;
         protected MyHeader MyHeader1;

@@ -51,7 +51,7 @@ public class weixin_EquipmentSelect : System.Web.UI.Page, System.Web.SessionStat
         int iCount = 0;
         int pageIndex = page == 1 ? 1 : (page - 1) * rows + 1;
         int pageSize = pageIndex == 1 ? rows : pageIndex + rows - 1;
-        DataTable dt = func.Pageing(sc.ToColumn(), sf.ToFrom(), sw.ToWhere(), so.ToOrder(), sw.ToParameter(), pageIndex, pageSize, ref iCount);
+        DataTable dt = func.Pageing(sc.ToColumn(), sf.ToFrom(), sw.ToWhere(), so.ToOrder(), sw.ToParameter(), pageIndex, pageSize, out iCount);
 
         rptData.DataSource = dt;
         rptData.DataBind();
@@ -119,7 +119,7 @@ public class weixin_EquipmentSelect : System.Web.UI.Page, System.Web.SessionStat
     private SqlWhere BuilderWhere()
     {
         SqlWhere sw = new SqlWhere();
-        sw.Add("e_allow", true, OperType.Equal);
+        sw.Add("e_allow", true, OperType.Equals);
         
         return sw;
     }

@@ -27,7 +27,7 @@ public partial class user_BookingDetails : System.Web.UI.Page
                 txtb_stype.Text = SOLLAZO_Booking_BLL.GetTimeDistributionModeName(model.b_stype);
                 txtb_mVerify.Text = model.DBNull_b_mVerify ? string.Empty : GetVerify(model.b_mVerify);
                 txtb_mVerifyNote.Text = model.DBNull_b_mVerifyNote ? string.Empty : model.b_mVerifyNote;
-                PanelmVerify.Visible = model.b_tVerify == (int)Verify.NotConsent;
+                PanelmVerify.Visible = model.b_tVerify == (int)Verify.Not_Passed;
                 txtb_start.Text = model.DBNull_b_start ? string.Empty : model.b_start.ToString("yyyy-MM-dd HH:mm");
                 txtb_end.Text = model.DBNull_b_end ? string.Empty : model.b_end.ToString("yyyy-MM-dd HH:mm");
                 txtb_btime.Text = model.DBNull_b_btime ? string.Empty : model.b_btime.ToString();
@@ -36,7 +36,7 @@ public partial class user_BookingDetails : System.Web.UI.Page
                 rptBU.DataSource = dt;
                 rptBU.DataBind();
                 //若为随机分配，则隐藏时间表
-                if (model.b_stype==(int)TimeDistributionMode.Random)
+                if (model.b_stype==(int)UseTimeDistribution.Distribution)
                 {
                     Panel_Time.Visible = false;
                 }
@@ -55,13 +55,13 @@ public partial class user_BookingDetails : System.Web.UI.Page
         Verify verify = (Verify)v;
         switch (verify)
         {
-            case Verify.Default:
+            case Verify.NotVerify:
                 result = "<span class='label label-default'>未审核</span>";
                 break;
-            case Verify.NotConsent:
+            case Verify.Not_Passed:
                 result = "<span class='label label-warning'><i class='glyphicon glyphicon-remove'></i>&nbsp;审核失败</span>";
                 break;
-            case Verify.Consent:
+            case Verify.Passed:
                 result = "<span class='label label-success'><i class='glyphicon glyphicon-ok'></i>&nbsp;审核通过</span>";
                 break;
         }

@@ -46,13 +46,13 @@ public class user_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     public string GetName(int stype) {
         string tname = string.Empty;
         switch ((UseTimeDistribution)stype) { 
-            case UseTimeDistribution.RequestDistribution:
+            case UseTimeDistribution.Fixed:
                 tname = "指定预约时间";
                 break;
-            case UseTimeDistribution.AdminDistribution:
+            case UseTimeDistribution.Distribution:
                 tname = "由管理员分配";
                 break;
-            case UseTimeDistribution.AutoDistribution:
+            case UseTimeDistribution.Fixed_Distribution:
                 tname = "优先指定/允许分配";
                 break;
 
@@ -71,14 +71,14 @@ public class user_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         switch (typeV)
         { 
 
-            case Verify.none:
+            case Verify.NotVerify:
                 icon = "";
                 break;
-            case Verify.Cancel:
+            case Verify.Not_Passed:
                 icon = "<i class='glyphicon glyphicon-remove'></i>";
                 break;
 
-            case Verify.Pass:
+            case Verify.Passed:
                 icon = "<i class='glyphicon glyphicon-ok'></i>";
                 break;
         }
@@ -146,13 +146,13 @@ public class user_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     {
         SOLLAZO_Booking_BLL bll = new SOLLAZO_Booking_BLL();
         TorleNo.SqlWhere w = new TorleNo.SqlWhere();
-        w.Add("b_id", id, TorleNo.OperType.Equal);
-        w.Add("b_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equal);
+        w.Add("b_id", id, TorleNo.OperType.Equals);
+        w.Add("b_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equals);
         TorleNo.SqlOrder o = new TorleNo.SqlOrder();
         o.Add("b_index", true);
 
         int totalcount = 0;
-        bll.Pageing(BuilderColumn().ToColumn(), BuilderFrom().ToFrom(), w.ToWhere(), o.ToOrder(), w.ToParameter(), 1, 1, ref totalcount);
+        bll.Pageing(BuilderColumn().ToColumn(), BuilderFrom().ToFrom(), w.ToWhere(), o.ToOrder(), w.ToParameter(), 1, 1, out totalcount);
         return totalcount > 0;
     }
 
@@ -188,7 +188,7 @@ public class user_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
         int firstindex = page == 1 ? 1 : (page - 1) * rows + 1;
         int lastindex = firstindex == 1 ? rows : firstindex + rows - 1;
 
-        DataTable dt = bll.Pageing(c.ToColumn(), f.ToFrom(), w.ToWhere(), o.ToOrder(), w.ToParameter(), firstindex, lastindex, ref totalcount);
+        DataTable dt = bll.Pageing(c.ToColumn(), f.ToFrom(), w.ToWhere(), o.ToOrder(), w.ToParameter(), firstindex, lastindex, out totalcount);
 
 
         rptData.DataSource = dt;
@@ -240,8 +240,8 @@ public class user_Main : System.Web.UI.Page, System.Web.SessionState.IRequiresSe
     private TorleNo.SqlWhere BuilderWhere()
     {
         TorleNo.SqlWhere w = new TorleNo.SqlWhere();
-        w.Add("b_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equal);
-        w.Add("b_mVerify", (int)Verify.none, TorleNo.OperType.Equal);
+        w.Add("b_uid", SOLLAZO_User_BLL.GetLoginKey(), TorleNo.OperType.Equals);
+        w.Add("b_mVerify", (int)Verify.NotVerify, TorleNo.OperType.Equals);
         return w;
     }
 
