@@ -13,9 +13,8 @@
         <p>预约方式：<asp:Label ID="txtb_stype" runat="server" /></p>
         <p>开始：<asp:Label ID="txtb_start" runat="server" /> 结束：<asp:Label ID="txtb_end" runat="server" /> 时长（小时）：<asp:Label ID="txtb_btime" runat="server" /></p>
         <p>说明：<asp:Label ID="txtb_note" runat="server" /></p>
-        <asp:Panel ID="PanelmVerify" runat="server">
-            <p>审核：<asp:Label ID="txtb_mVerify" runat="server" /> <asp:Label ID="txtb_mVerifyNote" runat="server" /></p>
-        </asp:Panel>
+        <p>审核：<asp:Label ID="txtb_mVerify" runat="server" /> <asp:Label ID="txtb_mVerifyNote" runat="server" /></p>
+        <asp:Panel ID="PanelmVerify" runat="server"><p>技术员审核未通过。</p></asp:Panel>
         <asp:Panel ID="Panel_Time" runat="server">
             <p>分配的使用时间：</p>
             <asp:Repeater ID="rptBU" runat="server"><ItemTemplate>
