@@ -13,13 +13,13 @@ namespace EB.Tests
 
             public Setup(bool canLogin = true)
             {
-                Db.Execute($"INSERT INTO SOLLAZO_User (u_id,u_user,u_pass,u_name,u_phone,u_sex,u_note,u_islogin,u_cdate,u_udate) VALUES ('{User}','u{Tag}','pw','张{Tag}','13800000000','男','',{(canLogin ? 1 : 0)},GETDATE(),GETDATE())");
-                Db.Execute($"INSERT INTO SOLLAZO_SystemAdmin (sa_id,sa_user,sa_pass,sa_name,sa_phone,sa_question,sa_answer,sa_cdate,sa_udate) VALUES ('{Admin}','a{Tag}','x','管理员{Tag}','13900000000','q','a',GETDATE(),GETDATE())");
+                Db.Exec($"INSERT INTO SOLLAZO_User (u_id,u_user,u_pass,u_name,u_phone,u_sex,u_note,u_islogin,u_cdate,u_udate) VALUES ('{User}','u{Tag}','pw','张{Tag}','13800000000','男','',{(canLogin ? 1 : 0)},GETDATE(),GETDATE())");
+                Db.Exec($"INSERT INTO SOLLAZO_SystemAdmin (sa_id,sa_user,sa_pass,sa_name,sa_note,sa_phone,sa_question,sa_answer,sa_cdate,sa_udate) VALUES ('{Admin}','a{Tag}','x','管理员{Tag}','','13900000000','q','a',GETDATE(),GETDATE())");
                 foreach (var (id, name) in new[] { (Eq1, "显微镜" + Tag), (Eq2, "离心机" + Tag) })
                 {
-                    Db.Execute($"INSERT INTO SOLLAZO_Equipment (e_id,e_name,e_note,e_allow,e_said,e_min,e_max,e_cdate,e_udate) VALUES ('{id}','{name}','说明{Tag}',1,'{Admin}',30,240,GETDATE(),GETDATE())");
+                    Db.Exec($"INSERT INTO SOLLAZO_Equipment (e_id,e_name,e_note,e_allow,e_said,e_min,e_max,e_cdate,e_udate) VALUES ('{id}','{name}','说明{Tag}',1,'{Admin}',30,240,GETDATE(),GETDATE())");
                 }
-                Db.Execute($"INSERT INTO SOLLAZO_Project (p_id,p_name,p_content) VALUES ('{Project}','项目{Tag}','课题内容{Tag}')");
+                Db.Exec($"INSERT INTO SOLLAZO_Project (p_id,p_name,p_content) VALUES ('{Project}','项目{Tag}','课题内容{Tag}')");
             }
 
             /// <summary>Signs the user in through the phone login (the PC login has a captcha).</summary>
@@ -50,7 +50,7 @@ namespace EB.Tests
             var site = new Site();
             var page = await site.Get("BKLogin.aspx");
             var empty = await site.PostBack(page, "btnSubmit", Fields("txtUser", "u" + s.Tag, "txtPass", "pw", "txtValid", ""));
-            Assert.Contains("请填写验证码", empty.Body);
+            Assert.Contains("请填写验证码 ！", empty.Body);
             Assert.Equal(System.Net.HttpStatusCode.OK, (await site.Get("ValidateCode.aspx")).Status);
             var wrong = await site.PostBack(page, "btnSubmit", Fields("txtUser", "u" + s.Tag, "txtPass", "pw", "txtValid", "0000"));
             Assert.Contains("验证码输入失败", wrong.Body);
@@ -89,7 +89,7 @@ namespace EB.Tests
         public async Task PcBookingChecksTimesAndOverlap()
         {
             var s = new Setup();
-            Db.Execute($"INSERT INTO SOLLAZO_EquipmentUse (eu_id,eu_eid,eu_start,eu_end,eu_cdate,eu_edate) VALUES ('{Guid.NewGuid()}','{s.Eq1}','2031-05-01 09:00','2031-05-01 12:00',GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO SOLLAZO_EquipmentUse (eu_id,eu_eid,eu_start,eu_end,eu_cdate,eu_edate) VALUES ('{Guid.NewGuid()}','{s.Eq1}','2031-05-01 09:00','2031-05-01 12:00',GETDATE(),GETDATE())");
             var site = await s.SignIn();
             var list = await site.Get("user/EquipmentSelect.aspx?rows=1000");
             Assert.Contains("离心机" + s.Tag, list.Body);
@@ -135,9 +135,9 @@ namespace EB.Tests
             var s = new Setup();
             var other = new Setup();
             Guid pending = Guid.NewGuid(), refused = Guid.NewGuid(), foreign = Guid.NewGuid();
-            Db.Execute($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_start,b_end,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{pending}','{s.User}','{s.Eq1}','待审{s.Tag}',0,'2031-07-01 09:00','2031-07-01 10:00',1,1,-1,GETDATE(),GETDATE())");
-            Db.Execute($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_mVerifyNote,b_cdate,b_udate) VALUES ('{refused}','{s.User}','{s.Eq2}','被拒{s.Tag}',2,1,1,0,'不符合要求{s.Tag}',GETDATE(),GETDATE())");
-            Db.Execute($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{foreign}','{other.User}','{other.Eq1}','别人的',2,1,1,-1,GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_start,b_end,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{pending}','{s.User}','{s.Eq1}','待审{s.Tag}',0,'2031-07-01 09:00','2031-07-01 10:00',1,1,-1,GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_mVerifyNote,b_cdate,b_udate) VALUES ('{refused}','{s.User}','{s.Eq2}','被拒{s.Tag}',2,1,1,0,'不符合要求{s.Tag}',GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{foreign}','{other.User}','{other.Eq1}','别人的',2,1,1,-1,GETDATE(),GETDATE())");
             var site = await s.SignIn();
 
             var main = await site.Get("user/Main.aspx");
@@ -161,7 +161,7 @@ namespace EB.Tests
         {
             var s = new Setup();
             var id = Guid.NewGuid();
-            Db.Execute($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{id}','{s.User}','{s.Eq1}','手机单{s.Tag}',2,1,1,-1,GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{id}','{s.User}','{s.Eq1}','手机单{s.Tag}',2,1,1,-1,GETDATE(),GETDATE())");
             var site = await s.SignIn();
             Assert.Contains("BookingDetails.aspx?id=" + id, (await site.Get("weixin/Booking.aspx")).Body);
             var details = await site.Get("weixin/BookingDetails.aspx?id=" + id);

@@ -11,10 +11,10 @@ namespace EB.Tests
             var s = new EquipmentUserTests.Setup();
             var other = new EquipmentUserTests.Setup();
             Guid paper = Guid.NewGuid(), mine = Guid.NewGuid(), second = Guid.NewGuid(), foreign = Guid.NewGuid();
-            Db.Execute($"INSERT INTO PT_ProjectQuestionnaire (pq_id,pq_eid,pq_number,pq_cancel,pq_name,pq_description,pq_cdate,pq_udate) VALUES ('{paper}','{s.Eq2}',10,0,'安全考试{s.Tag}','',GETDATE(),GETDATE())");
+            Db.Exec($"INSERT INTO PT_ProjectQuestionnaire (pq_id,pq_eid,pq_number,pq_cancel,pq_name,pq_description,pq_cdate,pq_udate) VALUES ('{paper}','{s.Eq2}',10,0,'安全考试{s.Tag}','',GETDATE(),GETDATE())");
             foreach (var (id, user, correct, error) in new[] { (mine, s.User, 9, 1), (second, s.User, 7, 3), (foreign, other.User, 2, 8) })
             {
-                Db.Execute($"INSERT INTO PT_AnswerQuestionnaire (aq_id,aq_uid,aq_pqid,aq_answerStart,aq_answerEnd,aq_correct,aq_error,aq_cdate,aq_udate) VALUES ('{id}','{user}','{paper}','2031-01-01 09:00','2031-01-01 09:30',{correct},{error},GETDATE(),GETDATE())");
+                Db.Exec($"INSERT INTO PT_AnswerQuestionnaire (aq_id,aq_uid,aq_pqid,aq_answerStart,aq_answerEnd,aq_correct,aq_error,aq_cdate,aq_udate) VALUES ('{id}','{user}','{paper}','2031-01-01 09:00','2031-01-01 09:30',{correct},{error},GETDATE(),GETDATE())");
             }
             var site = await s.SignIn();
 
