@@ -46,7 +46,7 @@ public partial class user_Meeting_Meeting_MyList : System.Web.UI.Page
         int start = page == 1 ? 1 : (page - 1) * rows + 1;
         int end = start == 1 ? rows : start + rows - 1;
         Guid uId = EB_BLL.SOLLAZO_Employee_BLL.GetLoginKey();
-        DataTable dt = bll.EmployeeMeetingPageData(uId, paraRid, paraMeetingName, paraStart, paraEnd, start, end, ref count);
+        DataTable dt = bll.EmployeeMeetingPageData(uId, paraRid, paraMeetingName, paraStart, paraEnd, start, end, out count);
         rptData.DataSource = dt;
         rptData.DataBind();
         EvmeTix.StaticOper.markPageNav(this.Page, litPage, count, page, rows, 4, 5);

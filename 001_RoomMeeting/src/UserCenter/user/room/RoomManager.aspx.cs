@@ -20,12 +20,12 @@ public partial class user_room_RoomManager : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
-        if (LoginModel.ee_role == (int)UserRole.uRoleNormal)
+        if (LoginModel.ee_role == (int)UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
             Response.End();
         }
-        else if (LoginModel.ee_role == (int)UserRole.uRoleZuZhang)
+        else if (LoginModel.ee_role == (int)UserRole.DepartmentManager)
         {
             SOLLAZO_Employee_Department_BLL departBll = new SOLLAZO_Employee_Department_BLL();
             userDepartList = departBll.GetDepartmentOfUserManager(SOLLAZO_Employee_BLL.GetLoginKey());
@@ -41,11 +41,11 @@ public partial class user_room_RoomManager : System.Web.UI.Page
     {
         SOLLAZO_Department_BLL dbll = new SOLLAZO_Department_BLL();
         UserRole userRole = (UserRole)LoginModel.ee_role;
-        if (userRole == UserRole.uRoleAdmin)
+        if (userRole == UserRole.Manager)
         {
             return dbll.BuilderTree(Request["depart"]);
         }
-        else if (userRole == UserRole.uRoleZuZhang)
+        else if (userRole == UserRole.DepartmentManager)
         {
             return dbll.BuilderUserTree(Request["depart"], SOLLAZO_Employee_BLL.GetLoginKey(), userDepartList);
         }
@@ -73,7 +73,7 @@ public partial class user_room_RoomManager : System.Web.UI.Page
 
         Guid[] depart = null;
         bool isParent = false;
-        if (LoginModel.ee_role == (int)UserRole.uRoleZuZhang)
+        if (LoginModel.ee_role == (int)UserRole.DepartmentManager)
         {
             if (!string.IsNullOrEmpty(Request["depart"]))
             {
@@ -93,7 +93,7 @@ public partial class user_room_RoomManager : System.Web.UI.Page
                 depart = userDepartList.ToArray();
             }
         }
-        if (LoginModel.ee_role == (int)UserRole.uRoleAdmin)
+        if (LoginModel.ee_role == (int)UserRole.Manager)
         {
             if (!string.IsNullOrEmpty(Request["depart"]))
             {

@@ -19,12 +19,12 @@ public partial class user_room_Room_Details : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
-        if (LoginModel.ee_role == (int)UserRole.uRoleNormal)
+        if (LoginModel.ee_role == (int)UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
             Response.End();
         }
-        else if (LoginModel.ee_role == (int)UserRole.uRoleZuZhang)
+        else if (LoginModel.ee_role == (int)UserRole.DepartmentManager)
         {
             SOLLAZO_Employee_Department_BLL departBll = new SOLLAZO_Employee_Department_BLL();
             userDepartList = departBll.GetDepartmentOfUserManager(SOLLAZO_Employee_BLL.GetLoginKey());
@@ -33,7 +33,7 @@ public partial class user_room_Room_Details : System.Web.UI.Page
         {
             SOLLAZO_Room_BLL bll = new SOLLAZO_Room_BLL();
             model = bll.GetModel(new Guid(Request["id"]));
-            if (LoginModel.ee_role == (int)UserRole.uRoleZuZhang && !userDepartList.Contains(model.r_did))
+            if (LoginModel.ee_role == (int)UserRole.DepartmentManager && !userDepartList.Contains(model.r_did))
             {
                 Response.Redirect("/user/NotPower.aspx", true);
                 Response.End();

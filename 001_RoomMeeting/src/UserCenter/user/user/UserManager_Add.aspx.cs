@@ -20,12 +20,12 @@ public partial class user_user_UserManager_Add : System.Web.UI.Page
         SOLLAZO_Employee_Department_BLL departBll = new SOLLAZO_Employee_Department_BLL();
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
         UserRole userRole = (UserRole)LoginModel.ee_role;
-        if (UserRole.uRoleZuZhang == userRole)
+        if (UserRole.DepartmentManager == userRole)
         {
             userDepartList = departBll.GetDepartmentOfUserManager(LoginModel.ee_id);
             rbDepart.Enabled = false;
         }
-        if (userRole == UserRole.uRoleNormal)
+        if (userRole == UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
         }
@@ -45,11 +45,11 @@ public partial class user_user_UserManager_Add : System.Web.UI.Page
         {
             depart = Request["depart"].Split(',');
         }
-        if (userRole == UserRole.uRoleAdmin)
+        if (userRole == UserRole.Manager)
         {
             return dbll.BuilderTree(depart);
         }
-        else if (userRole == UserRole.uRoleZuZhang)
+        else if (userRole == UserRole.DepartmentManager)
         {
             return dbll.BuilderUserTree(depart, SOLLAZO_Employee_BLL.GetLoginKey(), userDepartList);
         }
@@ -156,16 +156,16 @@ public partial class user_user_UserManager_Add : System.Web.UI.Page
         model.ee_notAllowLogin = false;
         if (rbDepart.Checked)
         {
-            if (LoginModel.ee_role != (int)UserRole.uRoleAdmin)
+            if (LoginModel.ee_role != (int)UserRole.Manager)
             {
-                Response.Redirect("NotPower.aspx", true);
+                Response.Redirect("/user/NotPower.aspx", true);
                 Response.End();
             }
-            model.ee_role = (int)UserRole.uRoleZuZhang;
+            model.ee_role = (int)UserRole.DepartmentManager;
         }
         else if (rbUser.Checked)
         {
-            model.ee_role = (int)UserRole.uRoleNormal;
+            model.ee_role = (int)UserRole.User;
         }
         else
         {
@@ -185,7 +185,7 @@ public partial class user_user_UserManager_Add : System.Web.UI.Page
         {
             //生成数据
             DateTime rdate = DateTime.Now;
-            bool filter = LoginModel.ee_role == (int)UserRole.uRoleZuZhang;
+            bool filter = LoginModel.ee_role == (int)UserRole.DepartmentManager;
             foreach (string dep in depart)
             {
                 Guid did = new Guid(dep);
@@ -193,7 +193,7 @@ public partial class user_user_UserManager_Add : System.Web.UI.Page
                 {
                     if (!userDepartList.Contains(did))
                     {
-                        Response.Redirect("NotPower.aspx", true);
+                        Response.Redirect("/user/NotPower.aspx", true);
                         Response.End();
                     }
                 }

@@ -21,11 +21,11 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
         SOLLAZO_Employee_Department_BLL departBll = new SOLLAZO_Employee_Department_BLL();
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
         UserRole userRole = (UserRole)LoginModel.ee_role;
-        if (UserRole.uRoleZuZhang == userRole)
+        if (UserRole.DepartmentManager == userRole)
         {
             userDepartList = departBll.GetDepartmentOfUserManager(LoginModel.ee_id);
         }
-        if (userRole == UserRole.uRoleNormal)
+        if (userRole == UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
         }
@@ -48,30 +48,30 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
             cbZhuanyuan.Checked = model.ee_bespeak;
             cbLogin.Checked = model.ee_notAllowLogin;
             UserRole modelRole = (UserRole)model.ee_role;
-            if (modelRole == UserRole.uRoleAdmin)
+            if (modelRole == UserRole.Manager)
             {
                 rbManger.Checked = true;
             }
-            else if (modelRole == UserRole.uRoleZuZhang)
+            else if (modelRole == UserRole.DepartmentManager)
             {
                 rbDepart.Checked = true;
-                if (UserRole.uRoleAdmin == userRole)//当前登陆用户
+                if (UserRole.Manager == userRole)//当前登陆用户
                 {
                     cbLogin.Enabled = true;
                     rbDepart.Enabled = true;
                     rbUser.Enabled = true;
                 }
             }
-            else if (modelRole == UserRole.uRoleNormal)
+            else if (modelRole == UserRole.User)
             {
                 rbUser.Checked = true;
-                if (UserRole.uRoleAdmin == userRole)//当前登陆用户
+                if (UserRole.Manager == userRole)//当前登陆用户
                 {
                     cbLogin.Enabled = true;
                     rbDepart.Enabled = true;
                     rbUser.Enabled = true;
                 }
-                else if (UserRole.uRoleZuZhang == userRole)
+                else if (UserRole.DepartmentManager == userRole)
                 {
                     cbLogin.Enabled = true;
                 }
@@ -84,7 +84,7 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
             {
                 btnSubmit.Enabled = false;
             }
-            if (modelRole == UserRole.uRoleAdmin)
+            if (modelRole == UserRole.Manager)
             {
                 btnSubmit.Enabled = false;
             }
@@ -108,11 +108,11 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
         SOLLAZO_Department_BLL dbll = new SOLLAZO_Department_BLL();
         UserRole userRole = (UserRole)LoginModel.ee_role;
 
-        if (userRole == UserRole.uRoleAdmin)
+        if (userRole == UserRole.Manager)
         {
             return dbll.BuilderTree(depart);
         }
-        else if (userRole == UserRole.uRoleZuZhang)
+        else if (userRole == UserRole.DepartmentManager)
         {
             return dbll.BuilderUserTree(depart, SOLLAZO_Employee_BLL.GetLoginKey(), userDepartList);
         }
@@ -146,7 +146,7 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
         SOLLAZO_Employee_BLL bb = new SOLLAZO_Employee_BLL();
         SOLLAZO_Employee_Model member = bb.GetModel(new Guid(ViewState["key"].ToString()));
         #region 角色权限验证
-        if (member.ee_role == (int)UserRole.uRoleAdmin)
+        if (member.ee_role == (int)UserRole.Manager)
         {
             MessageBox.Show(this.Page, "操作失败:你无权操作管理员信息！");
             return 3;
@@ -158,22 +158,22 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
             return 3;
         }
         UserRole modelrole = (UserRole)member.ee_role;
-        modelrole = rbDepart.Checked ? UserRole.uRoleZuZhang : modelrole;
-        modelrole = rbUser.Checked ? UserRole.uRoleNormal : modelrole;
+        modelrole = rbDepart.Checked ? UserRole.DepartmentManager : modelrole;
+        modelrole = rbUser.Checked ? UserRole.User : modelrole;
         if (member.ee_role != (int)modelrole)
         {
-            if (modelrole == UserRole.uRoleZuZhang)
+            if (modelrole == UserRole.DepartmentManager)
             {
-                if (LoginModel.ee_role != (int)UserRole.uRoleAdmin)
+                if (LoginModel.ee_role != (int)UserRole.Manager)
                 {
                     MessageBox.Show(this.Page, "操作失败:只有管理员才能设定机构主管！");
                     return 3;
                 }
 
             }
-            if (modelrole == UserRole.uRoleNormal)
+            if (modelrole == UserRole.User)
             {
-                if (LoginModel.ee_role != (int)UserRole.uRoleAdmin)
+                if (LoginModel.ee_role != (int)UserRole.Manager)
                 {
                     MessageBox.Show(this.Page, "操作失败:只有管理员才能修改角色权限！");
                     return 3;
@@ -182,22 +182,22 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
         }
         if (member.ee_notAllowLogin != cbLogin.Checked)
         {
-            if (member.ee_role == (int)UserRole.uRoleNormal)
+            if (member.ee_role == (int)UserRole.User)
             {
-                if (!(LoginModel.ee_role == (int)UserRole.uRoleZuZhang || LoginModel.ee_role == (int)UserRole.uRoleAdmin))
+                if (!(LoginModel.ee_role == (int)UserRole.DepartmentManager || LoginModel.ee_role == (int)UserRole.Manager))
                 {
                     MessageBox.Show(this.Page, "编辑失败：无权修改是否允许登录选项");
                     return 3;
                 }
             }
-            if (member.ee_role == (int)UserRole.uRoleAdmin)
+            if (member.ee_role == (int)UserRole.Manager)
             {
                 MessageBox.Show(this.Page, "编辑失败：无权修改是否允许登录选项");
                 return 3;
             }
-            if (member.ee_role == (int)UserRole.uRoleZuZhang)
+            if (member.ee_role == (int)UserRole.DepartmentManager)
             {
-                if (LoginModel.ee_role != (int)UserRole.uRoleAdmin)
+                if (LoginModel.ee_role != (int)UserRole.Manager)
                 {
                     MessageBox.Show(this.Page, "编辑失败：无权修改是否允许登录选项");
                     return 3;

@@ -45,9 +45,9 @@ public partial class user_room_RoomManager_Add : System.Web.UI.Page
         SOLLAZO_Department_BLL bll = new SOLLAZO_Department_BLL();
         switch ((UserRole)LoginModel.ee_role)
         {
-            case UserRole.Admin:
+            case UserRole.Manager:
                 return bll.BuilderTree(this.hfDepartID.Text);
-            case UserRole.Manger:
+            case UserRole.DepartmentManager:
                 return bll.BuilderUserTree(this.hfDepartID.Text, SOLLAZO_Employee_BLL.GetLoginKey(), userDepartList);
         }
 

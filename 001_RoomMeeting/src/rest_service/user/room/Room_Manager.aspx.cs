@@ -21,7 +21,7 @@ public partial class user_room_Room_Manager :System.Web.UI.Page
         SOLLAZO_Employee_Department_BLL deptBLL = new SOLLAZO_Employee_Department_BLL();
         switch ((UserRole)LoginModel.ee_role)
         {
-            case UserRole.Manger:
+            case UserRole.DepartmentManager:
                 this.userDepartList = deptBLL.GetDepartmentOfUserManager(this.LoginModel.ee_id);
                 break;
             case UserRole.User:
@@ -77,9 +77,9 @@ public partial class user_room_Room_Manager :System.Web.UI.Page
         SOLLAZO_Department_BLL bll = new SOLLAZO_Department_BLL();
         switch ((UserRole)this.LoginModel.ee_role)
         {
-            case UserRole.Admin:
+            case UserRole.Manager:
                 return bll.BuilderTree(this.txtdepart.Text);
-            case UserRole.Manger:
+            case UserRole.DepartmentManager:
                 return bll.BuilderUserTree(this.txtdepart.Text, SOLLAZO_Employee_BLL.GetLoginKey(), userDepartList);
         }
 

@@ -1,0 +1,6 @@
+public partial class _Default
+{
+    protected System.Web.UI.WebControls.TextBox txtUser;
+
+    protected System.Web.UI.WebControls.TextBox txtPass;
+}

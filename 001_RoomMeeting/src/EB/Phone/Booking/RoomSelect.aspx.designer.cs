@@ -1,0 +1,4 @@
+public partial class user_phone_booking_RoomSelect
+{
+    protected System.Web.UI.WebControls.Repeater rptData;
+}

@@ -1,0 +1,32 @@
+public partial class user_Meeting_MeetingDetails
+{
+    protected System.Web.UI.WebControls.Panel Panel1;
+
+    protected System.Web.UI.WebControls.Label txtMeetingName;
+
+    protected System.Web.UI.WebControls.Label txtstart;
+
+    protected System.Web.UI.WebControls.Label txtend;
+
+    protected System.Web.UI.WebControls.Label txtb_note;
+
+    protected System.Web.UI.WebControls.Repeater rptMe;
+
+    protected System.Web.UI.WebControls.Literal litCreate;
+
+    protected System.Web.UI.WebControls.Label txtr_name;
+
+    protected System.Web.UI.WebControls.Label txtr_size;
+
+    protected System.Web.UI.WebControls.Label txtr_maxNumber;
+
+    protected System.Web.UI.WebControls.Label txtr_position;
+
+    protected System.Web.UI.WebControls.Label txtr_note;
+
+    protected System.Web.UI.WebControls.Image imgr_photo;
+
+    protected System.Web.UI.WebControls.Repeater rptEquipment;
+
+    protected System.Web.UI.WebControls.Repeater rptEP;
+}

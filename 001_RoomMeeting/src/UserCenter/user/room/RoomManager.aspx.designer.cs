@@ -1,0 +1,6 @@
+public partial class user_room_RoomManager
+{
+    protected System.Web.UI.WebControls.Repeater rptData;
+
+    protected System.Web.UI.WebControls.Literal litPage;
+}

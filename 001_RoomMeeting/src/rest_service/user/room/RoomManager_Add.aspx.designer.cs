@@ -1,0 +1,22 @@
+public partial class user_room_RoomManager_Add
+{
+    protected System.Web.UI.WebControls.CheckBoxList cblEquipment;
+
+    protected System.Web.UI.WebControls.TextBox hfDepartID;
+
+    protected System.Web.UI.WebControls.TextBox txtr_name;
+
+    protected System.Web.UI.WebControls.TextBox txtr_size;
+
+    protected System.Web.UI.WebControls.TextBox txtr_maxNumber;
+
+    protected System.Web.UI.WebControls.TextBox txtr_position;
+
+    protected System.Web.UI.WebControls.TextBox txtr_note;
+
+    protected System.Web.UI.WebControls.FileUpload txtr_photo;
+
+    protected System.Web.UI.WebControls.RadioButton rbZhuanyuan;
+
+    protected System.Web.UI.WebControls.CheckBox cbDisable;
+}

@@ -1,0 +1,6 @@
+public partial class user_phone_Login
+{
+    protected System.Web.UI.WebControls.TextBox txtUser;
+
+    protected System.Web.UI.WebControls.TextBox txtPass;
+}
