@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RoomManager_Add.aspx.cs" Inherits="user_room_RoomManager_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RoomManager_Add.aspx.cs" Inherits="user_room_RoomManager_Add" EnableEventValidation="false" %>
 <%@ Register Src="~/user/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
 <!DOCTYPE html>
 <html>
@@ -16,7 +16,7 @@
         <p>位置 <asp:TextBox ID="txtr_position" runat="server" /></p>
         <p>介绍 <asp:TextBox ID="txtr_note" runat="server" TextMode="MultiLine" /></p>
         <p>照片 <asp:FileUpload ID="txtr_photo" runat="server" /></p>
-        <p><asp:RadioButton ID="rbZhuanyuan" runat="server" GroupName="bespeak" Text="专员预约" /> <input type="radio" name="bespeak" value="all" checked="checked" />所有人预约
+        <p><asp:RadioButton ID="rbZhuanyuan" runat="server" GroupName="bespeak" Text="专员预约" /> <asp:RadioButton ID="rbAll" runat="server" GroupName="bespeak" Text="所有人预约" Checked="true" />
             <asp:CheckBox ID="cbDisable" runat="server" Text="禁用" /></p>
         <p>设备 <asp:CheckBoxList ID="cblEquipment" runat="server" RepeatLayout="Flow" RepeatDirection="Horizontal" /></p>
         <p><asp:Button ID="btnSubmit" runat="server" Text="保存" OnClick="btnSubmit_Click" /></p>

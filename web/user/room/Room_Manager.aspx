@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Room_Manager.aspx.cs" Inherits="user_room_Room_Manager" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Room_Manager.aspx.cs" Inherits="user_room_Room_Manager" EnableEventValidation="false" %>
 <%@ Register Src="~/user/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
 <!DOCTYPE html>
 <html>

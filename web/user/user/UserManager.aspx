@@ -20,9 +20,9 @@
     </form>
     <script>tree('tree', <%= BuilderTree() %>, 'radio', 'depart');</script>
     <table border="1">
-        <tr><th>#</th><th>姓名</th><th>用户名</th><th>电话</th><th>邮箱</th><th>职务</th><th></th></tr>
+        <tr><th>#</th><th>姓名</th><th>电话</th><th>邮箱</th><th>职务</th><th>禁止登录</th><th></th></tr>
         <asp:Repeater ID="rptData" runat="server"><ItemTemplate>
-        <tr><td><%# Eval("rownum") %></td><td><%# Eval("ee_name") %></td><td><%# Eval("ee_user") %></td><td><%# Eval("ee_phone") %></td><td><%# Eval("ee_email") %></td><td><%# Eval("ee_job") %></td>
+        <tr><td><%# Eval("rownum") %></td><td><%# Eval("ee_name") %></td><td><%# Eval("ee_phone") %></td><td><%# Eval("ee_email") %></td><td><%# Eval("ee_job") %></td><td><%# Eval("ee_notAllowLogin") %></td>
             <td><a href="UserManager_Edit.aspx?id=<%# Eval("ee_id") %>" target="dlg">编辑</a> <a href="javascript:del('<%# Eval("ee_id") %>')">删除</a></td></tr>
         </ItemTemplate></asp:Repeater>
     </table>

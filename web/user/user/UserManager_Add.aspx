@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserManager_Add.aspx.cs" Inherits="user_user_UserManager_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserManager_Add.aspx.cs" Inherits="user_user_UserManager_Add" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserManager_Edit.aspx.cs" Inherits="user_user_UserManager_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UserManager_Edit.aspx.cs" Inherits="user_user_UserManager_Edit" EnableEventValidation="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
