@@ -119,6 +119,14 @@ namespace EB.Tests
             var sized = (await site.Get($"user/Booking/BookingTimeSelect.aspx?bdate={day:yyyy-MM-dd}&minNumber=10")).Body;
             Assert.Contains("big" + u, sized);
             Assert.DoesNotContain("small" + u, sized);
+
+            var screen = Guid.NewGuid();
+            Db.Exec("INSERT INTO SOLLAZO_Equipment (e_id, e_name, e_note, e_cdate, e_udate) VALUES (@id, @n, '', @d, @d)", ("@id", screen), ("@n", "scr" + u), ("@d", DateTime.Now));
+            Db.Exec("INSERT INTO SOLLAZO_Room_Equipment (rr_id, rr_name, rr_rid, rr_eid, rr_note, rr_cdate, rr_udate) VALUES (@id, @n, @r, @e, '', @d, @d)",
+                ("@id", Guid.NewGuid()), ("@n", "scr" + u), ("@r", big), ("@e", screen), ("@d", DateTime.Now));
+            var equipped = (await site.Get($"user/Booking/BookingTimeSelect.aspx?bdate={day:yyyy-MM-dd}&usertype={screen}")).Body;
+            Assert.Contains("[scr" + u + "]", equipped);
+            Assert.DoesNotContain("small" + u, equipped);
         }
 
         [Fact]
