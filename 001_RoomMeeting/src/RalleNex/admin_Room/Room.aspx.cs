@@ -122,7 +122,7 @@ public partial class admin_Room_Room : System.Web.UI.Page
         int startRow = page == 1 ? 1 : ((page - 1) * pageSize + 1);
         int endRow = startRow == 1 ? pageSize : (startRow + pageSize - 1);
 
-        DataTable dt = bll.Pageing(columns.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), startRow, endRow, ref allCount);
+        DataTable dt = bll.Pageing(columns.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), startRow, endRow, out allCount);
 
         rptData.DataSource = dt;
         rptData.DataBind();
@@ -167,9 +167,9 @@ public partial class admin_Room_Room : System.Web.UI.Page
     {
         SqlWhere where = new SqlWhere();
         if (NotEmptyAndNull(Request["name"]))
-            where.Add("r_name", Request["name"].ToString(), OperType.Like, false);
+            where.Add("r_name", Request["name"].ToString(), OperType.Contains, false);
         if (NotEmptyAndNull(Request["depart"]))
-            where.Add("r_did", Request["depart"].ToString(), OperType.Equal, false);
+            where.Add("r_did", Request["depart"].ToString(), OperType.Equals, false);
 
         return where;
     }

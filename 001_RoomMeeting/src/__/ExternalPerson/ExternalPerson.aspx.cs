@@ -129,9 +129,9 @@ public partial class admin_ExternalPerson_ExternalPerson : System.Web.UI.Page
     {
         SqlWhere where = new SqlWhere();
 
-        if (NotEmptyAndNull(Request["name"])) where.Add("dep_name", Request["name"].ToString().ToString(), OperType.Like, false);
-        if (NotEmptyAndNull(Request["phone"])) where.Add("dep_phone", Request["phone"].ToString().ToString(), OperType.Like, false);
-        if (NotEmptyAndNull(Request["depart"])) where.Add("dep_did", Request["depart"].ToString(), OperType.Equal, false);
+        if (NotEmptyAndNull(Request["name"])) where.Add("dep_name", Request["name"].ToString().ToString(), OperType.Contains, false);
+        if (NotEmptyAndNull(Request["phone"])) where.Add("dep_phone", Request["phone"].ToString().ToString(), OperType.Contains, false);
+        if (NotEmptyAndNull(Request["depart"])) where.Add("dep_did", Request["depart"].ToString(), OperType.Equals, false);
         return where;
     }
 

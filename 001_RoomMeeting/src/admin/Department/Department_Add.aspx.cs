@@ -75,7 +75,7 @@ public partial class admin_Department_Department_Add : System.Web.UI.Page
         model1.d_udate = d_udate;
 
         model1.d_initials = d_initials;
-        model1.d_parent = key;
+        if (key != Guid.Empty) model1.d_parent = key; else model1.DBNull_d_parent = true;
         if (bll.Add(model1) == false)
             return 2;
         else

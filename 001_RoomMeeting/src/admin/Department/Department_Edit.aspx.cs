@@ -22,7 +22,7 @@ public partial class admin_Department_Department_Edit : System.Web.UI.Page
                 this.txtd_note.Text = model.DBNull_d_note ? string.Empty : model.d_note;
                 if (!model.DBNull_d_parent)
                 {
-                    this.txtParent.Text = model.d_index.ToString();
+                    this.txtParent.Text = bll.GetModel(model.d_parent).d_index.ToString();
                 }
             }
             else
@@ -96,7 +96,7 @@ public partial class admin_Department_Department_Edit : System.Web.UI.Page
         model1.d_udate = d_udate;
         model1.d_initials = d_initials;
         if (oldmodel != null)
-            model1.d_parent = oldmodel.d_parent;
+            model1.d_parent = oldmodel.d_id;
         else
             model1.DBNull_d_parent = true;
         if (bll.Update(model1) == false)

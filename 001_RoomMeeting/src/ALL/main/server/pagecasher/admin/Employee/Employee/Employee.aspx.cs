@@ -79,7 +79,7 @@ public partial class admin_Employee_Employee : System.Web.UI.Page
         int recordBegin = (page == 1) ? 1 : (page - 1) * rows + 1;
         int recordEnd = (recordBegin == 1) ? rows : recordBegin + rows - 1;
         //转换到数组
-        System.Data.DataTable data = bll.PageData(depart, initials, name, phone, Email, recordBegin, recordEnd, true, ref total);
+        System.Data.DataTable data = bll.PageData(depart, initials, name, phone, Email, recordBegin, recordEnd, true, out total);
         rptData.DataSource = data;
         rptData.DataBind();
         StaticOper.markPageNav(this.Page, litPage, total, page, rows, 4, 5);

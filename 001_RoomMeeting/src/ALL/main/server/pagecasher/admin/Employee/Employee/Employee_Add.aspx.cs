@@ -144,9 +144,9 @@ public partial class admin_Employee_Employee_Add : System.Web.UI.Page
         eModel.ee_initials = ee_initials;
         eModel.ee_bespeak = cbZhuanyuan.Checked;
         eModel.ee_notAllowLogin = false;
-        if (rbManger.Checked) eModel.ee_role = (int)UserRole.manger;
-        else if (rbDepart.Checked) eModel.ee_role = (int)UserRole.deman;
-        else if (rbUser.Checked) eModel.ee_role = (int)UserRole.user;
+        if (rbManger.Checked) eModel.ee_role = (int)UserRole.Manager;
+        else if (rbDepart.Checked) eModel.ee_role = (int)UserRole.DepartmentManager;
+        else if (rbUser.Checked) eModel.ee_role = (int)UserRole.User;
         else
         {
             MessageBox.Show(this.Page, "请选择权限角色！");

@@ -34,9 +34,9 @@ public partial class admin_Employee_Employee_Edit : System.Web.UI.Page
             txtEmail.Text = eModel.DBNull_ee_note ? String.Empty : eModel.ee_email;
             cbZhuanyuan.Checked = eModel.ee_bespeak;
             cbLogin.Checked = eModel.ee_notAllowLogin;
-            if (eModel.ee_role == (int)UserRole.manger) rbManger.Checked = true;
-            else if (eModel.ee_role == (int)UserRole.deman) rbDepart.Checked = true;
-            else if (eModel.ee_role == (int)UserRole.user) rbUser.Checked = true;
+            if (eModel.ee_role == (int)UserRole.Manager) rbManger.Checked = true;
+            else if (eModel.ee_role == (int)UserRole.DepartmentManager) rbDepart.Checked = true;
+            else if (eModel.ee_role == (int)UserRole.User) rbUser.Checked = true;
 
             SOLLAZO_Employee_Department_BLL de_deBLL = new SOLLAZO_Employee_Department_BLL();
             List<string> departsKey = de_deBLL.GetEmployeeDepartmentKeys(eModel.ee_id);
@@ -140,9 +140,9 @@ public partial class admin_Employee_Employee_Edit : System.Web.UI.Page
         eModel.ee_initials = ee_initials;
         eModel.ee_bespeak = cbZhuanyuan.Checked;
         eModel.ee_notAllowLogin = cbLogin.Checked;
-        if (rbManger.Checked) eModel.ee_role = (int)UserRole.manger;
-        else if (rbDepart.Checked) eModel.ee_role = (int)UserRole.deman;
-        else if (rbUser.Checked) eModel.ee_role = (int)UserRole.user;
+        if (rbManger.Checked) eModel.ee_role = (int)UserRole.Manager;
+        else if (rbDepart.Checked) eModel.ee_role = (int)UserRole.DepartmentManager;
+        else if (rbUser.Checked) eModel.ee_role = (int)UserRole.User;
         else
         {
             MessageBox.Show(this.Page, "请选择权限角色！");

@@ -75,7 +75,7 @@ public partial class sys_Equipment_Equipment : System.Web.UI.Page
         int recordBegin = (page == 1) ? 1 : (page - 1) * rows + 1;
         int recordEnd = (recordBegin == 1) ? rows : recordBegin + rows - 1;
         //转换到数组
-        System.Data.DataTable data = bll.Pageing(columns.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), recordBegin, recordEnd, ref total);
+        System.Data.DataTable data = bll.Pageing(columns.ToColumn(), from.ToFrom(), where.ToWhere(), order.ToOrder(), where.ToParameter(), recordBegin, recordEnd, out total);
         rptData.DataSource = data;
         rptData.DataBind();
         StaticOper.markPageNav(this.Page, litPage, total, page, rows, 4, 5);
@@ -101,7 +101,7 @@ public partial class sys_Equipment_Equipment : System.Web.UI.Page
     {
         SqlWhere where = new SqlWhere();
         if (NotEmptyAndNull(Request["name"]))
-            where.Add("e_name", Request["name"].ToString().Trim(), OperType.like, false);
+            where.Add("e_name", Request["name"].ToString().Trim(), OperType.Contains, false);
         return where;
 
     }

@@ -1,0 +1,20 @@
+public partial class admin_Room_Room_Details
+{
+    protected System.Web.UI.WebControls.Literal txtr_name;
+
+    protected System.Web.UI.WebControls.Literal txtr_size;
+
+    protected System.Web.UI.WebControls.Literal txtr_maxNumber;
+
+    protected System.Web.UI.WebControls.Literal txtr_position;
+
+    protected System.Web.UI.WebControls.Literal txtr_note;
+
+    protected System.Web.UI.WebControls.Image imgr_photo;
+
+    protected System.Web.UI.WebControls.Label labdisable;
+
+    protected System.Web.UI.WebControls.Label labbespeak;
+
+    protected System.Web.UI.WebControls.Repeater rptEquipment;
+}

@@ -1,0 +1,4 @@
+public partial class admin_Home
+{
+    protected System.Web.UI.WebControls.Repeater rptMeeting;
+}

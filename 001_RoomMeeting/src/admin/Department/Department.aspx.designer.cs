@@ -1,0 +1,4 @@
+public partial class admin_Department_Department
+{
+    protected System.Web.UI.WebControls.Literal litTable;
+}

@@ -1,0 +1,10 @@
+public partial class admin_Department_Department_Add
+{
+    protected System.Web.UI.WebControls.TextBox txtParent;
+
+    protected System.Web.UI.WebControls.TextBox txtd_name;
+
+    protected System.Web.UI.WebControls.TextBox txtd_note;
+
+    protected System.Web.UI.WebControls.Button btnSubmit;
+}

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Equipment.aspx.cs" Inherits="sys_Equipment_Equipment" %>
+<%@ Register Src="~/admin/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /><title>会议室设备</title><script src="/admin/admin.js"></script></head>
+<body>
+    <h1>会议室设备</h1>
+    <form method="get">设备名称 <input name="name" /> <button>查询</button></form>
+    <p><a href="javascript:dlg('Equipment_Add.aspx')">添加</a> | <a href="javascript:rdl()">删除选中</a></p>
+    <table border="1">
+        <tr><th></th><th>编号</th><th>名称</th><th>说明</th><th>修改日期</th><th>操作</th></tr>
+        <asp:Repeater ID="rptData" runat="server"><ItemTemplate>
+        <tr><td><input type="checkbox" name="sel" value="<%# Eval("id") %>" /></td><td><%# Eval("e_index") %></td><td><%# Eval("e_name") %></td>
+            <td><%# Eval("e_note") %></td><td><%# Eval("e_udate", "{0:yyyy-MM-dd HH:mm}") %></td>
+            <td><a href="javascript:dlg('Equipment_Edit.aspx?id=<%# Eval("id") %>')">编辑</a> <a href="javascript:rd('<%# Eval("id") %>')">删除</a></td></tr>
+        </ItemTemplate></asp:Repeater>
+    </table>
+    <asp:Literal ID="litPage" runat="server" />
+    <iframe id="dlg" style="display:none;width:100%;height:300px"></iframe>
+    <uc:MyFooter ID="MyFooter1" runat="server" />
+</body>
+</html>
