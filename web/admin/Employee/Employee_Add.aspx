@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Employee_Add.aspx.cs" Inherits="admin_Employee_Employee_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="Employee_Add.aspx.cs" Inherits="admin_Employee_Employee_Add" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>添加职员</title><script src="/admin/admin.js"></script></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Employee_Edit.aspx.cs" Inherits="admin_Employee_Employee_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="Employee_Edit.aspx.cs" Inherits="admin_Employee_Employee_Edit" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>编辑职员</title><script src="/admin/admin.js"></script></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Room_Add.aspx.cs" Inherits="admin_Room_Room_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="Room_Add.aspx.cs" Inherits="admin_Room_Room_Add" %>
 <%@ Register Src="~/admin/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Room_Edit.aspx.cs" Inherits="admin_Room_Room_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" EnableEventValidation="false" CodeBehind="Room_Edit.aspx.cs" Inherits="admin_Room_Room_Edit" %>
 <%@ Register Src="~/admin/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
 <!DOCTYPE html>
 <html>
