@@ -20,6 +20,7 @@ function tree(nodes, mode, target) {
     var h = '<ul>';
     for (var i = 0; i < nodes.length; i++) {
         var n = nodes[i], on = n.state && n.state.selected ? ' checked' : '';
+        if (on && mode == 'radio') document.getElementById(target).value = n.id;
         h += '<li>' + (mode == 'link' ? '<a href="?depart=' + n.id + '">' + n.text + '</a>'
             : '<label><input type="' + mode + '" name="' + (mode == 'radio' ? 'dtree' : 'depart') + '" value="' + n.id + '"' + on
               + (mode == 'radio' ? ' onclick="document.getElementById(\'' + target + '\').value=this.value"' : '') + ' />' + n.text + '</label>')

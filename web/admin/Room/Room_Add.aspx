@@ -7,9 +7,9 @@
     <h1>添加会议室</h1>
     <form id="form1" runat="server" enctype="multipart/form-data">
         <p>所属机构</p>
+        <asp:TextBox ID="hfEmpID" runat="server" style="display:none" />
         <div id="tree"></div>
         <script>document.getElementById('tree').innerHTML = tree(<%= BuilderTree() %>, 'radio', 'hfEmpID');</script>
-        <asp:TextBox ID="hfEmpID" runat="server" style="display:none" />
         <p>名称 <asp:TextBox ID="txtr_name" runat="server" /></p>
         <p>面积 <asp:TextBox ID="txtr_size" runat="server" /></p>
         <p>可容纳人数 <asp:TextBox ID="txtr_maxNumber" runat="server" /></p>
