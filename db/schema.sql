@@ -49,7 +49,7 @@ CREATE TABLE SOLLAZO_Employee (
 CREATE TABLE SOLLAZO_Employee_Department (
     ed_id uniqueidentifier NOT NULL PRIMARY KEY,
     ed_index int IDENTITY(1,1) NOT NULL,
-    ed_eid uniqueidentifier NOT NULL REFERENCES SOLLAZO_Employee (ee_id),
+    ed_eid uniqueidentifier NOT NULL REFERENCES SOLLAZO_Employee (ee_id) ON DELETE CASCADE,
     ed_did uniqueidentifier NOT NULL REFERENCES SOLLAZO_Department (d_id),
     ed_cdate datetime NOT NULL,
     ed_udate datetime NOT NULL
