@@ -9,11 +9,11 @@ using System.Net;
 
 namespace ASP
 {
-    public partial class global_asax : System.Web.HttpApplication
+    public partial class Global : System.Web.HttpApplication
     {
         private Timer timer;
 
-        private void Application_Start(object sender, EventArgs e)
+        protected void Application_Start(object sender, EventArgs e)
         {
             if (timer != null)
             {
@@ -65,7 +65,7 @@ namespace ASP
         {
 
         }
-        private void Application_End(object sender, EventArgs e)
+        protected void Application_End(object sender, EventArgs e)
         {
             string urlpath = ConfigurationManager.AppSettings["DomainName"];
             if (!string.IsNullOrEmpty(urlpath))

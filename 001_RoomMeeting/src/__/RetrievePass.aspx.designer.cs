@@ -1,0 +1,4 @@
+public partial class RetrievePass_RPUser
+{
+    protected System.Web.UI.WebControls.TextBox txtPhone;
+}

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="RFooter.ascx.cs" Inherits="regsiter_RFooter" %>
+<p>EB 预约系统</p>
