@@ -13,7 +13,7 @@ namespace ASP
     {
         private Timer timer;
 
-        protected void Application_Start(object sender, EventArgs e)
+        private void Application_Start(object sender, EventArgs e)
         {
             if (timer != null)
             {
@@ -65,7 +65,7 @@ namespace ASP
         {
 
         }
-        protected void Application_End(object sender, EventArgs e)
+        private void Application_End(object sender, EventArgs e)
         {
             string urlpath = ConfigurationManager.AppSettings["DomainName"];
             if (!string.IsNullOrEmpty(urlpath))
