@@ -73,8 +73,7 @@ namespace ASP
                 System.Threading.Thread.Sleep(1000);
                 string url = string.Format("{0}AppStart.aspx", urlpath);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                response.GetResponseStream();
+                request.BeginGetResponse(null, null);
             }
 
         }
