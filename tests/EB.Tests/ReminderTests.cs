@@ -42,10 +42,14 @@ namespace EB.Tests
             }
         }
 
+        /// <summary>Sets the date the reminders were last sent (c_id 5); today while the rows go in, so that no tick sends half a meeting.</summary>
+        static void LastSent(DateTime date) => Db.Exec("UPDATE SOLLAZO_Config SET c_value=@v WHERE c_id=5", ("@v", date.ToString("yyyy-MM-dd")));
+
         [Fact]
         public async Task TimerSendsTodaysRemindersOnceADay()
         {
             Assert.Equal(System.Net.HttpStatusCode.OK, (await new Site().Get("AppStart.aspx")).Status);
+            LastSent(Now);
             Guid dept = Guid.NewGuid(), room = Guid.NewGuid();
             Db.Exec("INSERT INTO SOLLAZO_Department(d_id,d_name,d_initials,d_note,d_cdate,d_udate) VALUES(@id,'提醒部','txb','',@d,@d)", ("@id", dept), ("@d", Now));
             Db.Exec("INSERT INTO SOLLAZO_Room(r_id,r_did,r_name,r_size,r_maxNumber,r_position,r_note,r_disable,r_bespeak,r_cdate,r_udate) VALUES(@id,@dp,'三号会议室',20,10,'','',0,0,@d,@d)",
@@ -53,7 +57,7 @@ namespace EB.Tests
             var phones = Enumerable.Range(0, 3).Select(i => "137" + Random.Shared.Next(0, 100000000).ToString("D8")).ToArray();
             Guid booker = Employee("王经理", "13000000000"), p1 = Employee("张三", phones[0]), p2 = Employee("李四", phones[1]), p3 = Employee("赵五", phones[2]);
             Meeting(room, booker, "周例会", p1, p2);
-            Db.Exec("UPDATE SOLLAZO_Config SET c_value=@v WHERE c_id=5", ("@v", Now.AddDays(-3).ToString("yyyy-MM-dd")));
+            LastSent(Now.AddDays(-3));
 
             // Interval is 1 minute in web.config: the reminders are out within two ticks.
             for (int i = 0; i < 130 && (Sent(phones[0]) == 0 || Sent(phones[1]) == 0); i++)
