@@ -9,7 +9,7 @@ using System.Net;
 
 namespace ASP
 {
-    public partial class global_asax : System.Web.HttpApplication
+    public partial class Global : System.Web.HttpApplication
     {
         private Timer timer;
 
@@ -73,8 +73,7 @@ namespace ASP
                 System.Threading.Thread.Sleep(1000);
                 string url = string.Format("{0}AppStart.aspx", urlpath);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                response.GetResponseStream();
+                request.BeginGetResponse(null, null);
             }
 
         }
