@@ -1,7 +1,5 @@
 using System.Net;
 using System.Net.Http.Headers;
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -17,22 +15,13 @@ namespace EB.Tests
 
         static string U() => Guid.NewGuid().ToString("N")[..8];
 
-        static string Tdes(string text, byte[] key)
-        {
-            using var des = TripleDES.Create();
-            des.Key = key;
-            return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(text), PaddingMode.PKCS7));
-        }
-
         /// <summary>A browser signed in as a new system admin.</summary>
         static Site Admin()
         {
             var id = Guid.NewGuid();
             Db.Exec("INSERT INTO SOLLAZO_SystemAdmin(sa_id,sa_user,sa_pass,sa_name,sa_note,sa_question,sa_answer,sa_phone,sa_cdate,sa_udate) VALUES(@id,@u,@p,'测试','','','','',GETDATE(),GETDATE())",
-                ("@id", id), ("@u", "a" + U()), ("@p", Tdes("pw", Enumerable.Range(1, 24).Select(i => (byte)i).ToArray())));
-            var site = new Site();
-            site.Cookies.Add(new Uri(Site.BaseUrl), new Cookie("BespeakSAdmin", Tdes(id.ToString(), Encoding.ASCII.GetBytes("EvmeTixCookieEncryptKey!"))));
-            return site;
+                ("@id", id), ("@u", "a" + U()), ("@p", Site.Encrypt("pw", Site.PassKey)));
+            return Site.AsAdmin(id);
         }
 
         /// <summary>Opens a form page and submits it with btnSubmit; returns the answer.</summary>

@@ -1,6 +1,4 @@
 using System.Net;
-using System.Security.Cryptography;
-using System.Text;
 using Xunit;
 
 namespace EB.Tests
@@ -11,15 +9,7 @@ namespace EB.Tests
         public static string Unique() => Guid.NewGuid().ToString("N").Substring(0, 10);
 
         /// <summary>The password as SOLLAZO_Employee_BLL.EncryptPass stores it: EvmeTix.EncryptString, 3DES ECB PKCS7 over UTF-8, Base64, key bytes 1..24.</summary>
-        public static string EncryptPass(string pass)
-        {
-            using var des = TripleDES.Create();
-            des.Key = Enumerable.Range(1, 24).Select(i => (byte)i).ToArray();
-            des.Mode = CipherMode.ECB;
-            des.Padding = PaddingMode.PKCS7;
-            var data = Encoding.UTF8.GetBytes(pass);
-            return Convert.ToBase64String(des.CreateEncryptor().TransformFinalBlock(data, 0, data.Length));
-        }
+        public static string EncryptPass(string pass) => Site.Encrypt(pass, Site.PassKey);
 
         public static Guid Department(string name)
         {

@@ -1,6 +1,4 @@
 using System.Net;
-using System.Security.Cryptography;
-using System.Text;
 using Xunit;
 
 namespace EB.Tests
@@ -12,27 +10,14 @@ namespace EB.Tests
     {
         #region setup
 
-        static readonly byte[] PassKey = Enumerable.Range(1, 24).Select(i => (byte)i).ToArray();
-        static readonly byte[] CookieKey = Encoding.ASCII.GetBytes("EvmeTixCookieEncryptKey!");
-
-        /// <summary>EvmeTix.EncryptString.Encrypt: Triple DES, ECB, PKCS7, UTF-8, Base64.</summary>
-        static string Encrypt(string text, byte[] key)
-        {
-            using var des = TripleDES.Create();
-            des.Key = key;
-            return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(text), PaddingMode.PKCS7));
-        }
-
         static string Tag() => Guid.NewGuid().ToString("N").Substring(0, 8);
 
         /// <summary>An admin in the database and a browser holding its login cookie, as CookieEncrypt writes it.</summary>
         static Site Login(Guid admin, string user, string pass, string question = "", string answer = "")
         {
             Db.Exec("INSERT INTO SOLLAZO_SystemAdmin(sa_id,sa_user,sa_pass,sa_name,sa_note,sa_question,sa_answer,sa_phone,sa_cdate,sa_udate) VALUES(@id,@u,@p,@n,'',@q,@a,'13800000000',@d,@d)",
-                ("@id", admin), ("@u", user), ("@p", Encrypt(pass, PassKey)), ("@n", "管理员" + user), ("@q", question), ("@a", answer), ("@d", DateTime.Now));
-            var site = new Site();
-            site.Cookies.Add(new Uri(Site.BaseUrl), new Cookie("BespeakSAdmin", Encrypt(admin.ToString(), CookieKey)));
-            return site;
+                ("@id", admin), ("@u", user), ("@p", Site.Encrypt(pass, Site.PassKey)), ("@n", "管理员" + user), ("@q", question), ("@a", answer), ("@d", DateTime.Now));
+            return Site.AsAdmin(admin);
         }
 
         static Site Login() => Login(Guid.NewGuid(), "a" + Tag(), "pw");
@@ -252,7 +237,7 @@ namespace EB.Tests
 
             var reset = await site.Get("sadmin/User/AdminEditPass.aspx?id=" + id);
             await site.PostBack(reset, "btnSubmit", Form(("txtu_user", "m" + tag), ("txtu_pass", "pw2"), ("txtu_pass2", "pw2")));
-            Assert.Equal(Encrypt("pw2", PassKey), Db.Scalar("SELECT sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", "m" + tag)));
+            Assert.Equal(Site.Encrypt("pw2", Site.PassKey), Db.Scalar("SELECT sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", "m" + tag)));
 
             Assert.Contains("不能删除当前管理员", (await site.Get("sadmin/User/Admin.aspx?did=" + me)).Body);
             Assert.Contains("\"state\":1", (await site.Get("sadmin/User/Admin.aspx?did=" + id)).Body);
@@ -269,7 +254,7 @@ namespace EB.Tests
             Assert.Contains("当前用户名和密码错误", (await site.PostBack(update, "btnSubmit", change)).Body);
             change["txtoldPass"] = "old";
             Assert.Contains("修改成功", (await site.PostBack(update, "btnSubmit", change)).Body);
-            Assert.Equal(Encrypt("new", PassKey), Db.Scalar("SELECT sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", user + "x")));
+            Assert.Equal(Site.Encrypt("new", Site.PassKey), Db.Scalar("SELECT sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", user + "x")));
 
             var question = await site.Get("sadmin/Question.aspx");
             Assert.Contains("我的城市", question.Body);

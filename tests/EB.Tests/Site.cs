@@ -1,4 +1,6 @@
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace EB.Tests
@@ -49,6 +51,28 @@ namespace EB.Tests
             var action = Regex.Match(page.Body, "<form[^>]*action=\"([^\"]*)\"");
             var url = new Uri(page.Url, action.Success ? WebUtility.HtmlDecode(action.Groups[1].Value) : page.Url.AbsolutePath);
             return await Read(await client.PostAsync(url, new FormUrlEncodedContent(form)));
+        }
+
+        /// <summary>The key of the BLLs' EncryptPass (passwords as stored).</summary>
+        public static readonly byte[] PassKey = Enumerable.Range(1, 24).Select(i => (byte)i).ToArray();
+
+        /// <summary>The key of EvmeTix.CookieEncrypt (login cookies).</summary>
+        public static readonly byte[] CookieKey = Encoding.ASCII.GetBytes("EvmeTixCookieEncryptKey!");
+
+        /// <summary>EvmeTix.EncryptString.Encrypt: Triple DES, ECB, PKCS7 over UTF-8, Base64.</summary>
+        public static string Encrypt(string text, byte[] key)
+        {
+            using var des = TripleDES.Create();
+            des.Key = key;
+            return Convert.ToBase64String(des.EncryptEcb(Encoding.UTF8.GetBytes(text), PaddingMode.PKCS7));
+        }
+
+        /// <summary>A browser holding the system admin's login cookie BespeakSAdmin, as CookieEncrypt writes it.</summary>
+        public static Site AsAdmin(Guid admin)
+        {
+            var site = new Site();
+            site.Cookies.Add(new Uri(BaseUrl), new Cookie("BespeakSAdmin", Encrypt(admin.ToString(), CookieKey)));
+            return site;
         }
 
         static async Task<Page> Read(HttpResponseMessage response)
