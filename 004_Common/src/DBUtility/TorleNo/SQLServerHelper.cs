@@ -20,17 +20,7 @@ namespace TorleNo
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
-                using (SqlCommand cmd = PrepareCommand(conn, null, cmdType, cmdText, commandParameters))
-                {
-                    try
-                    {
-                        return cmd.ExecuteNonQuery();
-                    }
-                    finally
-                    {
-                        cmd.Parameters.Clear();
-                    }
-                }
+                return NonQuery(PrepareCommand(conn, null, cmdType, cmdText, commandParameters));
             }
         }
 
@@ -39,17 +29,7 @@ namespace TorleNo
         /// </summary>
         public static int ExecuteNonQuery(SqlTransaction tran, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            using (SqlCommand cmd = PrepareCommand(tran.Connection, tran, cmdType, cmdText, commandParameters))
-            {
-                try
-                {
-                    return cmd.ExecuteNonQuery();
-                }
-                finally
-                {
-                    cmd.Parameters.Clear();
-                }
-            }
+            return NonQuery(PrepareCommand(tran.Connection, tran, cmdType, cmdText, commandParameters));
         }
         #endregion
 
@@ -62,17 +42,7 @@ namespace TorleNo
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 conn.Open();
-                using (SqlCommand cmd = PrepareCommand(conn, null, cmdType, cmdText, commandParameters))
-                {
-                    try
-                    {
-                        return cmd.ExecuteScalar();
-                    }
-                    finally
-                    {
-                        cmd.Parameters.Clear();
-                    }
-                }
+                return Scalar(PrepareCommand(conn, null, cmdType, cmdText, commandParameters));
             }
         }
 
@@ -81,17 +51,7 @@ namespace TorleNo
         /// </summary>
         public static object ExecuteScalar(SqlTransaction tran, CommandType cmdType, string cmdText, params SqlParameter[] commandParameters)
         {
-            using (SqlCommand cmd = PrepareCommand(tran.Connection, tran, cmdType, cmdText, commandParameters))
-            {
-                try
-                {
-                    return cmd.ExecuteScalar();
-                }
-                finally
-                {
-                    cmd.Parameters.Clear();
-                }
-            }
+            return Scalar(PrepareCommand(tran.Connection, tran, cmdType, cmdText, commandParameters));
         }
         #endregion
 
@@ -160,6 +120,42 @@ namespace TorleNo
                 }
             }
             return cmd;
+        }
+
+        /// <summary>
+        /// 执行命令返回受影响的行数，并卸下参数
+        /// </summary>
+        private static int NonQuery(SqlCommand cmd)
+        {
+            using (cmd)
+            {
+                try
+                {
+                    return cmd.ExecuteNonQuery();
+                }
+                finally
+                {
+                    cmd.Parameters.Clear();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 执行查询返回第一行第一列，并卸下参数
+        /// </summary>
+        private static object Scalar(SqlCommand cmd)
+        {
+            using (cmd)
+            {
+                try
+                {
+                    return cmd.ExecuteScalar();
+                }
+                finally
+                {
+                    cmd.Parameters.Clear();
+                }
+            }
         }
 
         /// <summary>
