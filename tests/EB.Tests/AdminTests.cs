@@ -61,8 +61,11 @@ namespace EB.Tests
         {
             var site = new Site();
             var login = await site.Get("admin/SysLogin.aspx");
-            var captcha = await new HttpClient(new HttpClientHandler { CookieContainer = site.Cookies }).GetAsync(Site.BaseUrl + "ValidateCode.aspx");
-            Assert.Equal("image/png", captcha.Content.Headers.ContentType.MediaType);
+            // Visitors (each with a session of their own) drawing captchas at the same moment each get one.
+            foreach (var captcha in await Task.WhenAll(Enumerable.Range(0, 20).Select(i => new HttpClient().GetAsync(Site.BaseUrl + "ValidateCode.aspx"))))
+            {
+                Assert.Equal("image/png", captcha.Content.Headers.ContentType.MediaType);
+            }
             foreach (var code in new[] { "", "ABCD" })
             {
                 var answer = await site.PostBack(login, "btnLogin", new Dictionary<string, string> { ["txtUser"] = "admin", ["txtPass"] = "pw", ["txtValid"] = code });

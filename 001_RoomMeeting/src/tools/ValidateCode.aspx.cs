@@ -11,6 +11,9 @@ public partial class ValidateCode : System.Web.UI.Page
 {
     private const string Chars = "23456789ABCDEFGHJKLMNPQRSTUVWXYZ";
 
+    /// <summary>libgdiplus 的文字绘制（pango）不是线程安全的，同时画两张会使进程崩溃：一次只画一张。</summary>
+    private static readonly object drawLock = new object();
+
     protected void Page_Load(object sender, EventArgs e)
     {
         Random random = new Random();
@@ -22,6 +25,8 @@ public partial class ValidateCode : System.Web.UI.Page
         string checkCode = new string(code);
         Session["CheckCode"] = checkCode;
 
+        byte[] png;
+        lock (drawLock)
         using (Bitmap image = new Bitmap(80, 26))
         using (Graphics g = Graphics.FromImage(image))
         using (Font font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold))
@@ -37,11 +42,12 @@ public partial class ValidateCode : System.Web.UI.Page
                 g.DrawString(code[i].ToString(), font, Brushes.DarkBlue, 4 + i * 18, random.Next(0, 5));
             }
             image.Save(ms, ImageFormat.Png);
-            Response.ClearContent();
-            Response.ContentType = "image/png";
-            Response.Cache.SetNoStore();
-            Response.BinaryWrite(ms.ToArray());
-            Response.End();
+            png = ms.ToArray();
         }
+        Response.ClearContent();
+        Response.ContentType = "image/png";
+        Response.Cache.SetNoStore();
+        Response.BinaryWrite(png);
+        Response.End();
     }
 }
