@@ -53,13 +53,6 @@ namespace EB_DAL
             return new SqlParameter("@pcq_vertical", SqlDbType.Bit) { SourceColumn = pcq_vertical, Value = value };
         }
         /// <summary>
-        /// pcq_index：编号
-        /// </summary>
-        public SqlParameter pcq_indexParam(object value)
-        {
-            return new SqlParameter("@pcq_index", SqlDbType.Int) { SourceColumn = pcq_index, Value = value };
-        }
-        /// <summary>
         /// pcq_questionNo：题号
         /// </summary>
         public SqlParameter pcq_questionNoParam(object value)

@@ -38,13 +38,6 @@ namespace EB_DAL
             return new SqlParameter("@m_id", SqlDbType.UniqueIdentifier) { SourceColumn = m_id, Value = value };
         }
         /// <summary>
-        /// m_index：会议编号
-        /// </summary>
-        public SqlParameter m_indexParam(object value)
-        {
-            return new SqlParameter("@m_index", SqlDbType.Int) { SourceColumn = m_index, Value = value };
-        }
-        /// <summary>
         /// m_MeetingName：会议名称
         /// </summary>
         public SqlParameter m_MeetingNameParam(object value)
