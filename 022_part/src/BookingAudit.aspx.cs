@@ -43,7 +43,10 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
                     SOLLAZO_EquipmentUse_Model useModel = new SOLLAZO_EquipmentUse_Model();
                     useModel.eu_id = System.Guid.NewGuid();
                     useModel.eu_bid = bid;
-                    useModel.eu_pid = model.b_pid;
+                    if (!model.DBNull_b_pid)
+                    {
+                        useModel.eu_pid = model.b_pid;
+                    }
                     useModel.eu_start = Convert.ToDateTime(Request[string.Format("st{0}", s)]);
                     useModel.eu_end = Convert.ToDateTime(Request[string.Format("et{0}", s)]);
                     useModel.eu_cdate = now;
@@ -152,8 +155,11 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
             rpt_btime.DataBind();
             SOLLAZO_Project_BLL projbll = new SOLLAZO_Project_BLL();
             SOLLAZO_Project_Model projmodel = projbll.GetModel(model.b_pid);
-            this.txt_pname.Text = projmodel.p_name;
-            this.txt_pcontent.Text = projmodel.p_content;
+            if (projmodel != null)
+            {
+                this.txt_pname.Text = projmodel.p_name;
+                this.txt_pcontent.Text = projmodel.p_content;
+            }
         }
         else
         {

@@ -118,21 +118,30 @@ namespace EB.Tests
         [Fact]
         public async Task Job3_BookingReviewApproveRejectAndCancel()
         {
-            var admin = Guid.NewGuid();
-            var site = Login(admin, "a" + Tag(), "pw");
+            var site = Login();
             var tag = Tag();
-            Guid eid = Equipment(tag, admin), uid = User(tag), pid = Project(tag), ok = Guid.NewGuid(), no = Guid.NewGuid();
-            foreach (var b in new[] { ok, no })
+            Guid uid = User(tag), pid = Project(tag), withProject = Guid.NewGuid();
+            // two bookings made on the PC page, which sets no project
+            var s = new EquipmentUserTests.Setup();
+            var user = await s.SignIn();
+            var form = await user.Get("user/CreateBooking.aspx?be=" + s.Eq1);
+            foreach (var note in new[] { "通过", "拒绝" })
             {
-                Db.Exec("INSERT INTO SOLLAZO_Booking(b_id,b_pid,b_uid,b_eid,b_note,b_stype,b_start,b_end,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES(@b,@p,@u,@e,'样品',0,@s,@t,60,1,-1,@d,@d)",
-                    ("@b", b), ("@p", pid), ("@u", uid), ("@e", eid), ("@s", new DateTime(2030, 2, 1, 9, 0, 0)), ("@t", new DateTime(2030, 2, 1, 10, 0, 0)), ("@d", DateTime.Now));
+                await user.PostBack(form, "btnSubmit", Form(("txtb_stype", "0"), ("txtb_start", "2030-02-01 09:00"), ("txtb_end", "2030-02-01 10:00"), ("txtb_btime", "2"), ("txtb_note", note)));
             }
-            Assert.Equal(2, Regex(await site.Get("sadmin/Booking/BookingNotAudit.aspx?u_name=" + tag), "BookingAudit.aspx\\?id="));
+            Guid ok = (Guid)Db.Scalar("SELECT b_id FROM SOLLAZO_Booking WHERE b_uid = @u AND b_note = '通过'", ("@u", s.User)), no = (Guid)Db.Scalar("SELECT b_id FROM SOLLAZO_Booking WHERE b_uid = @u AND b_note = '拒绝'", ("@u", s.User));
+            Db.Exec("INSERT INTO SOLLAZO_Booking(b_id,b_pid,b_uid,b_eid,b_note,b_stype,b_start,b_end,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES(@b,@p,@u,@e,'样品',0,@s,@t,60,1,-1,@d,@d)",
+                ("@b", withProject), ("@p", pid), ("@u", uid), ("@e", s.Eq2), ("@s", new DateTime(2030, 2, 1, 9, 0, 0)), ("@t", new DateTime(2030, 2, 1, 10, 0, 0)), ("@d", DateTime.Now));
+            Assert.Equal(2, Regex(await site.Get("sadmin/Booking/BookingNotAudit.aspx?u_name=" + s.Tag), "BookingAudit.aspx\\?id="));
+            Assert.Contains("显微镜" + s.Tag, (await site.Get("sysadmin/BookingAudit.aspx?id=" + ok)).Body);
 
             var approved = await Post(site, "sysadmin/BookingAudit.aspx?id=" + ok, ("hfbid", ok.ToString()), ("hfauditType", "1"), ("bu", "0,1"),
                 ("st0", "2030-02-01 09:00"), ("et0", "2030-02-01 10:00"), ("st1", "2030-02-02 09:00"), ("et1", "2030-02-02 09:30"));
             Assert.Contains("\"state\":1", approved);
-            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM SOLLAZO_EquipmentUse WHERE eu_bid = @b AND eu_uid = @u AND eu_pid = @p", ("@b", ok), ("@u", uid), ("@p", pid))));
+            Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM SOLLAZO_EquipmentUse WHERE eu_bid = @b AND eu_uid = @u AND eu_pid IS NULL", ("@b", ok), ("@u", s.User))));
+            Assert.Equal(2, Regex(await site.Get("sysadmin/EquipmentUse.aspx?u_user=" + s.Tag), "del\\('"));
+            Assert.Contains("\"state\":1", await Post(site, "sysadmin/BookingAudit.aspx?id=" + withProject, ("hfbid", withProject.ToString()), ("hfauditType", "1"), ("bu", "0"), ("st0", "2030-02-01 09:00"), ("et0", "2030-02-01 10:00")));
+            Assert.Equal(pid, Db.Scalar("SELECT eu_pid FROM SOLLAZO_EquipmentUse WHERE eu_bid = @b", ("@b", withProject)));
             var again = await Post(site, "sysadmin/BookingAudit.aspx?id=" + ok, ("hfbid", ok.ToString()), ("hfauditType", "0"), ("bu", "0"), ("txtNotVerifyNote", "x"));
             Assert.Contains("该申请预约已审核", again);
 
@@ -144,7 +153,7 @@ namespace EB.Tests
             Assert.Contains("已审核通过预约申请", (await site.Get("sysadmin/BookingAuditComplete.aspx?id=" + ok)).Body);
             Assert.Contains("设备检修", (await site.Get("sysadmin/BookingAuditComplete.aspx?id=" + no)).Body);
             Assert.Contains("2030-02-02 09:00 至 2030-02-02 09:30", (await site.Get("sysadmin/BookingDetails.aspx?id=" + ok)).Body);
-            Assert.Equal(1, Regex(await site.Get("sysadmin/Booking.aspx?state=0&u_name=" + tag), "BookingDetails.aspx\\?id=" + no));
+            Assert.Equal(1, Regex(await site.Get("sysadmin/Booking.aspx?state=0&u_name=" + s.Tag), "BookingDetails.aspx\\?id=" + no));
             Assert.Contains("删除预约成功", (await site.Get("sadmin/Booking/BookingCancel.aspx?id=" + ok)).Body);
             Assert.Null(Db.Scalar("SELECT eu_id FROM SOLLAZO_EquipmentUse WHERE eu_bid = @b", ("@b", ok)));
         }
@@ -154,12 +163,16 @@ namespace EB.Tests
         {
             var site = Login();
             var tag = Tag();
-            Guid eid = Equipment(tag), uid = User(tag);
+            Guid eid = Equipment(tag), uid = User(tag), pid = Project(tag);
             var create = await site.Get("sysadmin/EquipmentUseCreate.aspx");
-            var fields = Form(("hfCurrentUser", uid.ToString()), ("ddleu_eid", eid.ToString()), ("ddl_pid", ""), ("bu", "0,1"),
+            var fields = Form(("hfCurrentUser", uid.ToString()), ("ddleu_eid", eid.ToString()), ("ddl_pid", pid.ToString()), ("bu", "0,1"),
                 ("st0", "2030-03-01 09:00"), ("et0", "2030-03-01 10:00"), ("st1", "2030-03-02 09:00"), ("et1", "2030-03-02 11:00"));
             Assert.EndsWith("/sysadmin/EquipmentUseCreateCompelete.aspx", (await site.PostBack(create, "btnSubmit", fields)).Url.AbsolutePath);
+            fields["ddl_pid"] = "";
             Assert.Contains("重叠", (await site.PostBack(create, "btnSubmit", fields)).Body);
+            var search = await site.Get("sadmin/Equipment/Equipment_UseSearch.aspx");
+            var byProject = await site.PostBack(search, "Btn", Form(("txt_start", ""), ("txt_end", ""), ("ddlproject", pid.ToString()), ("ddluser", ""), ("ddlgroup", "3")));
+            Assert.Contains("课题" + tag + "</td><td>2</td><td>3.0</td>", byProject.Body);
 
             var list = await site.Get("sysadmin/EquipmentUse.aspx?u_user=" + tag);
             Assert.Equal(2, Regex(list, "del\\('"));
@@ -261,6 +274,14 @@ namespace EB.Tests
             Assert.Contains("旧提问回答错误", (await site.PostBack(question, "btnSubmit", Form(("txtOldAnswer", "上海"), ("txtNewQuestion", "我的小学"), ("txtNewAnswer", "实验小学")))).Body);
             Assert.Contains("已成功修改", (await site.PostBack(question, "btnSubmit", Form(("txtOldAnswer", "北京"), ("txtNewQuestion", "我的小学"), ("txtNewAnswer", "实验小学")))).Body);
             Assert.Equal("实验小学", Db.Scalar("SELECT sa_answer FROM SOLLAZO_SystemAdmin WHERE sa_id = @id", ("@id", me)));
+
+            // an admin made on AdminCreate has no question yet: the empty current answer is the right one, and nothing requires it
+            await site.PostBack(await site.Get("sadmin/User/AdminCreate.aspx"), "btnSubmit", Form(("txtu_name", "新" + user), ("txtu_user", "n" + user), ("txtu_pass", "pw"), ("txtu_pass2", "pw"), ("txtu_phone", "13800001111"), ("txtu_note", "")));
+            var added = Site.AsAdmin((Guid)Db.Scalar("SELECT sa_id FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", "n" + user)));
+            var first = await added.PostBack(await added.Get("sadmin/Question.aspx"), "btnSubmit", Form(("txtOldAnswer", ""), ("txtNewQuestion", "我的城市"), ("txtNewAnswer", "北京")));
+            Assert.Contains("已成功修改", first.Body);
+            Assert.DoesNotContain("请填写当前回答", first.Body);
+            Assert.Equal("我的城市", Db.Scalar("SELECT sa_question FROM SOLLAZO_SystemAdmin WHERE sa_user = @u", ("@u", "n" + user)));
         }
 
         static int Regex(Page page, string pattern) => System.Text.RegularExpressions.Regex.Matches(page.Body, pattern).Count;

@@ -83,8 +83,11 @@ public partial class sysadmin_BookingDetails : System.Web.UI.Page
 
                 SOLLAZO_Project_BLL projectBll = new SOLLAZO_Project_BLL();
                 SOLLAZO_Project_Model projectMmol = projectBll.GetModel(mMmol.b_pid);
-                txt_pname.Text = projectMmol.p_name;
-                txt_pcontent.Text = projectMmol.p_content;
+                if (projectMmol != null)
+                {
+                    txt_pname.Text = projectMmol.p_name;
+                    txt_pcontent.Text = projectMmol.p_content;
+                }
             }
             else
             {

@@ -54,6 +54,9 @@ public partial class sysadmin_EquipmentUseCreate : System.Web.UI.Page
         model.eu_uid = cu;
         model.eu_cdate = DateTime.Now;
         model.eu_edate = DateTime.Now;
+        if (!string.IsNullOrEmpty(ddl_pid.SelectedValue)) {
+            model.eu_pid = new Guid(ddl_pid.SelectedValue);
+        }
         string tb = Request["bu"];
         string[] tbs = tb.Split(',');
         for (int i = 0; i < tbs.Length; i++) {
