@@ -71,7 +71,10 @@ namespace EB.Tests
         public async Task SignInLandsOnHomeWrongPasswordShowsMessageAndSignOut()
         {
             var user = "e" + MrRows.Unique();
-            MrRows.Employee(user, "pw1", 0);
+            var me = MrRows.Employee(user, "pw1", 0);
+            var room = MrRows.Room(MrRows.Department("d" + user), "r" + user, 10);
+            var week = MrRows.Meeting(room, me, "week" + user, DateTime.Today.AddDays(2).AddHours(9), me);
+            MrRows.Meeting(room, me, "later" + user, DateTime.Today.AddDays(8).AddHours(9), me);
 
             var (_, wrong) = await MrRows.SignIn("Default.aspx", user, "nope");
             Assert.EndsWith("/Default.aspx", wrong.Url.AbsolutePath);
@@ -81,7 +84,9 @@ namespace EB.Tests
             Assert.Equal(HttpStatusCode.OK, home.Status);
             Assert.Equal("/user/Home.aspx", home.Url.AbsolutePath);
             Assert.Contains("/user/Meeting/Meeting_MyList.aspx", home.Body);
-            Assert.DoesNotContain("登陆超时", (await site.Get("user/Meeting/Meeting_My.aspx")).Body);
+            var mine = (await site.Get("user/Meeting/Meeting_My.aspx")).Body;
+            Assert.Contains($"/user/Meeting/MeetingDetails.aspx?id={week}\">week{user}", mine);
+            Assert.DoesNotContain("later" + user, mine);
 
             await site.Get("Default.aspx?e=u");
             Assert.Contains("登陆超时", (await site.Get("user/Meeting/Meeting_My.aspx")).Body);
@@ -163,9 +168,11 @@ namespace EB.Tests
             var dep = MrRows.Department("d" + u);
             var otherDep = MrRows.Department("x" + u);
             MrRows.Employee("n" + u, "pw", 0, dep);
-            MrRows.Employee("h" + u, "pw", 2, dep);
+            var head = MrRows.Employee("h" + u, "pw", 2, dep);
             var room = MrRows.Room(dep, "r" + u, 10);
             MrRows.Room(otherDep, "xr" + u, 10);
+            MrRows.Meeting(room, head, "week" + u, DateTime.Today.AddDays(2).AddHours(9));
+            MrRows.Meeting(room, head, "later" + u, DateTime.Today.AddDays(8).AddHours(9));
 
             var (normal, _) = await MrRows.SignIn("Default.aspx", "n" + u, "pw");
             Assert.Equal("/user/NotPower.aspx", (await normal.Get("user/room/RoomManager.aspx")).Url.AbsolutePath);
@@ -185,6 +192,9 @@ namespace EB.Tests
 
             var edit = await site.Get($"user/room/Room_Manager.aspx?id={room}");
             Assert.Contains("r" + u, (await site.Get($"user/room/Room_Details.aspx?id={room}")).Body);
+            var calendar = (await site.Get($"user/room/Room_Meeting.aspx?id={room}")).Body;
+            Assert.Contains("week" + u, calendar);
+            Assert.DoesNotContain("later" + u, calendar);
             var saved = await site.PostBack(edit, "btnSubmit", new Dictionary<string, string>
             {
                 ["txtdepart"] = dep.ToString(), ["txtr_name"] = "edited" + u, ["txtr_size"] = "30", ["txtr_maxNumber"] = "12", ["txtr_position"] = "F1", ["txtr_note"] = "", ["bespeak"] = "rbAll"
