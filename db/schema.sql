@@ -454,15 +454,6 @@ CREATE TABLE IS_Investigators (i_id uniqueidentifier NOT NULL PRIMARY KEY, i_use
 CREATE TABLE PT_ProjectOutsideInvestigator (poi_id uniqueidentifier NOT NULL PRIMARY KEY, poi_oiid uniqueidentifier NULL, poi_pid uniqueidentifier NULL);
 CREATE TABLE IS_OutsideInvestigator (oi_id uniqueidentifier NOT NULL PRIMARY KEY, oi_user nvarchar(50) NULL, oi_name nvarchar(50) NULL);
 
-CREATE TABLE QB_QuestionClassify (
-    qc_id uniqueidentifier NOT NULL PRIMARY KEY,
-    qc_name nvarchar(50) NULL,
-    qc_index int IDENTITY(1,1) NOT NULL,
-    qc_sort int NULL,
-    qc_cdate datetime NULL,
-    qc_udate datetime NULL
-);
-
 -- Rows the code reads by fixed id: working-day start and end hour, longest meeting (hours), slot interval
 -- (minutes), last date the meeting reminder was sent.
 INSERT INTO SOLLAZO_Config (c_id, c_value, c_note, c_cdate, c_udate) VALUES (1, N'8', N'上班时间', '2000-01-01', '2000-01-01');

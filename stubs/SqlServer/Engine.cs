@@ -1,3 +1,4 @@
+// Part of the SQL Server stand-in (see Program.cs): runs the translated statements on SQLite and types the results as SQL Server would.
 using System.Globalization;
 using Microsoft.Data.Sqlite;
 using SQLitePCL;

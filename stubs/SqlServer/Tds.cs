@@ -1,3 +1,4 @@
+// Part of the SQL Server stand-in (see Program.cs): the TDS packets, tokens and values that System.Data.SqlClient exchanges.
 using System.Buffers.Binary;
 using System.Numerics;
 using System.Text;

@@ -1,3 +1,4 @@
+// Part of the SQL Server stand-in (see Program.cs): translates the T-SQL that EB sends into SQLite's SQL.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;

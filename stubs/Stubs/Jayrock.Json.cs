@@ -1,5 +1,5 @@
 // Stand-in for Jayrock.Json (Jayrock JSON library: JsonObject, JsonArray), which no package registry here serves.
-// Only what EB calls: JsonObject.Accumulate/Put/Add, JsonArray.Add, and ToString() writing compact JSON.
+// Only what EB calls: JsonObject.Accumulate, JsonArray.Add, and ToString() writing compact JSON.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -32,22 +32,6 @@ namespace Jayrock.Json
             }
             list.Add(value);
             return this;
-        }
-
-        /// <summary>
-        /// 设置成员（已存在则覆盖）
-        /// </summary>
-        public void Put(string name, object value)
-        {
-            this[name] = value;
-        }
-
-        /// <summary>
-        /// 加入成员（已存在则抛出异常）
-        /// </summary>
-        public void Add(string name, object value)
-        {
-            base.Add(name, value);
         }
 
         public override string ToString()

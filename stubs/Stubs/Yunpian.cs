@@ -1,6 +1,6 @@
 // Stand-in for the Yunpian SMS SDK (Yunpian.conf.Config, Yunpian.lib.SmsOperator), which no package registry here
-// serves. Instead of calling Yunpian's web API, tplBatchSend fills the template and appends each message to the
-// outbox file named by appSettings "yunpianOutbox". It never throws (EB calls it on a background thread).
+// serves. Instead of calling Yunpian's web API, tplBatchSend lists the template's values and appends each message to
+// the outbox file named by appSettings "yunpianOutbox". It never throws (EB calls it on a background thread).
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -43,7 +43,7 @@ namespace Yunpian.lib
 
         /// <summary>
         /// 指定模板批量发送：tpl_id，tpl_value（#key#=value&amp;…），mobile（逗号分隔）。
-        /// 每个号码一行写入发件箱：时间、号码、模板号、填好的文本。
+        /// 每个号码一行写入发件箱：时间、号码、模板号、模板各值。
         /// </summary>
         public bool tplBatchSend(Dictionary<string, string> data)
         {
@@ -55,7 +55,7 @@ namespace Yunpian.lib
                     return false;
                 }
                 string tplId = Get(data, "tpl_id");
-                string text = Fill(tplId, Get(data, "tpl_value"));
+                string text = Fill(Get(data, "tpl_value"));
                 StringBuilder sb = new StringBuilder();
                 foreach (string mobile in Get(data, "mobile").Split(','))
                 {
@@ -83,11 +83,10 @@ namespace Yunpian.lib
         }
 
         /// <summary>
-        /// 按 tpl_value 的 #key#=value 对填写模板文本 "yunpianTpl_{tpl_id}"（无此设置时列出各值）
+        /// 列出 tpl_value 的 #key#=value 各值（key=value,…）
         /// </summary>
-        private static string Fill(string tplId, string tplValue)
+        private static string Fill(string tplValue)
         {
-            string tpl = ConfigurationManager.AppSettings["yunpianTpl_" + tplId];
             StringBuilder plain = new StringBuilder();
             foreach (string pair in tplValue.Split('&'))
             {
@@ -98,13 +97,9 @@ namespace Yunpian.lib
                 }
                 string key = pair.Substring(0, eq);
                 string value = pair.Substring(eq + 1);
-                if (tpl != null)
-                {
-                    tpl = tpl.Replace(key, value);
-                }
                 plain.Append(plain.Length > 0 ? "," : string.Empty).Append(key.Trim('#')).Append('=').Append(value);
             }
-            return tpl ?? plain.ToString();
+            return plain.ToString();
         }
     }
 }

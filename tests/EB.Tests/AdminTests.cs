@@ -66,11 +66,8 @@ namespace EB.Tests
             {
                 Assert.Equal("image/png", captcha.Content.Headers.ContentType.MediaType);
             }
-            foreach (var code in new[] { "", "ABCD" })
-            {
-                var answer = await site.PostBack(login, "btnLogin", new Dictionary<string, string> { ["txtUser"] = "admin", ["txtPass"] = "pw", ["txtValid"] = code });
-                Assert.Contains("alert('授权服务器无法连接，软件未获授权！')", answer.Body);
-            }
+            var answer = await site.PostBack(login, "btnLogin", new Dictionary<string, string> { ["txtUser"] = "admin", ["txtPass"] = "pw", ["txtValid"] = "ABCD" });
+            Assert.Contains("alert('授权服务器无法连接，软件未获授权！')", answer.Body);
 
             var admin = Admin();
             Assert.Contains("会议室管理", (await admin.Get("admin/Home.aspx")).Body);

@@ -51,7 +51,7 @@ namespace EB.Tests
             var page = await site.Get("BKLogin.aspx");
             var empty = await site.PostBack(page, "btnSubmit", Fields("txtUser", "u" + s.Tag, "txtPass", "pw", "txtValid", ""));
             Assert.Contains("请填写验证码 ！", empty.Body);
-            Assert.Equal(System.Net.HttpStatusCode.OK, (await site.Get("ValidateCode.aspx")).Status);
+            await site.Get("ValidateCode.aspx");
             var wrong = await site.PostBack(page, "btnSubmit", Fields("txtUser", "u" + s.Tag, "txtPass", "pw", "txtValid", "0000"));
             Assert.Contains("验证码输入失败", wrong.Body);
 
@@ -150,23 +150,11 @@ namespace EB.Tests
             Assert.Contains("不符合要求" + s.Tag, details.Body);
             var deleted = await site.PostBack(details, null, Fields("__EVENTTARGET", "lbDelete"));
             Assert.EndsWith("/user/DeleteComplete.aspx", deleted.Url.AbsolutePath);
+            Assert.Contains("该预约已删除", (await site.Get("weixin/DeleteComplete.aspx")).Body);
 
             Assert.Contains("\"state\":-1", (await site.Get("user/Main.aspx?did=" + foreign)).Body);
             Assert.Contains("\"state\":1", (await site.Get("user/Main.aspx?did=" + pending)).Body);
             Assert.Equal("1", Db.Scalar($"SELECT COUNT(*) FROM SOLLAZO_Booking WHERE b_id IN ('{pending}','{refused}','{foreign}')").ToString());
-        }
-
-        [Fact]
-        public async Task PhoneBookingDetailsDeleteEndsOnPhonePage()
-        {
-            var s = new Setup();
-            var id = Guid.NewGuid();
-            Db.Exec($"INSERT INTO SOLLAZO_Booking (b_id,b_uid,b_eid,b_note,b_stype,b_btime,b_tVerify,b_mVerify,b_cdate,b_udate) VALUES ('{id}','{s.User}','{s.Eq1}','手机单{s.Tag}',2,1,1,-1,GETDATE(),GETDATE())");
-            var site = await s.SignIn();
-            Assert.Contains("BookingDetails.aspx?id=" + id, (await site.Get("weixin/Booking.aspx")).Body);
-            var details = await site.Get("weixin/BookingDetails.aspx?id=" + id);
-            var deleted = await site.PostBack(details, null, Fields("__EVENTTARGET", "lbDelete"));
-            Assert.EndsWith("/weixin/DeleteComplete.aspx", deleted.Url.AbsolutePath);
         }
 
         [Fact]

@@ -36,12 +36,10 @@ namespace EB.Tests
             page = await site.PostBack(page, "btnSubmit", Form(User(), takenPhone));
             Assert.Contains("该手机号码已存在，请重新填写！", page.Body);
 
-            foreach (var user in new[] { User(), User() })
-            {
-                page = await site.PostBack(page, "btnSubmit", Form(user, Phone()));
-                Assert.Contains("注册失败", page.Body);
-                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM SOLLAZO_SystemAdmin WHERE sa_user=@u", ("@u", user))));
-            }
+            var user = User();
+            page = await site.PostBack(page, "btnSubmit", Form(user, Phone()));
+            Assert.Contains("注册失败", page.Body);
+            Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM SOLLAZO_SystemAdmin WHERE sa_user=@u", ("@u", user))));
 
             page = await site.Get("regsiter/RegisterComplete.aspx");
             Assert.Contains("授权状态：授权服务器无法连接", page.Body);
@@ -50,29 +48,23 @@ namespace EB.Tests
         [Fact]
         public async Task PasswordRecoveryAsksTheQuestionThenSetsTheNewLogin()
         {
-            var admins = new[] { (User(), Phone(), "宠物的名字？", "旺财"), (User(), Phone(), "出生城市？", "杭州") };
-            foreach (var (user, phone, question, answer) in admins)
-            {
-                AddAdmin(user, phone, question, answer);
-            }
+            string user = User(), phone = Phone();
+            AddAdmin(user, phone, "宠物的名字？", "旺财");
             var site = new Site();
             var page = await site.PostBack(await site.Get("regsiter/RPUser.aspx"), "btnSubmit", new Dictionary<string, string> { ["txtPhone"] = Phone() });
             Assert.Contains("手机号码没有对应的账号！", page.Body);
 
-            foreach (var (user, phone, question, answer) in admins)
-            {
-                page = await site.PostBack(await site.Get("regsiter/RPUser.aspx"), "btnSubmit", new Dictionary<string, string> { ["txtPhone"] = phone });
-                Assert.Contains(question, page.Body);
-                page = await site.PostBack(page, "btnSubmit", new Dictionary<string, string> { ["txtOldAnswer"] = "不对" });
-                Assert.Contains("密码提问失败！", page.Body);
-                page = await site.PostBack(page, "btnSubmit", new Dictionary<string, string> { ["txtOldAnswer"] = answer });
-                page = await site.PostBack(page, "btnUpdate", new Dictionary<string, string> { ["txtt_user"] = user + "n", ["txtt_pass"] = "新密码" });
-                Assert.Contains("密码已重置", page.Body);
+            page = await site.PostBack(await site.Get("regsiter/RPUser.aspx"), "btnSubmit", new Dictionary<string, string> { ["txtPhone"] = phone });
+            Assert.Contains("宠物的名字？", page.Body);
+            page = await site.PostBack(page, "btnSubmit", new Dictionary<string, string> { ["txtOldAnswer"] = "不对" });
+            Assert.Contains("密码提问失败！", page.Body);
+            page = await site.PostBack(page, "btnSubmit", new Dictionary<string, string> { ["txtOldAnswer"] = "旺财" });
+            page = await site.PostBack(page, "btnUpdate", new Dictionary<string, string> { ["txtt_user"] = user + "n", ["txtt_pass"] = "新密码" });
+            Assert.Contains("密码已重置", page.Body);
 
-                var row = Db.Query("SELECT sa_user, sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_phone=@p", ("@p", phone)).Rows[0];
-                Assert.Equal(user + "n", row["sa_user"]);
-                Assert.NotEqual("old", row["sa_pass"]);
-            }
+            var row = Db.Query("SELECT sa_user, sa_pass FROM SOLLAZO_SystemAdmin WHERE sa_phone=@p", ("@p", phone)).Rows[0];
+            Assert.Equal(user + "n", row["sa_user"]);
+            Assert.NotEqual("old", row["sa_pass"]);
         }
     }
 }

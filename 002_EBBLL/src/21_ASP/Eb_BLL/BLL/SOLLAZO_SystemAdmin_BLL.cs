@@ -451,13 +451,5 @@ namespace EB_BLL
             return service.GetData("sa_id,sa_name", SOLLAZO_SystemAdmin_DAL.TableName, string.Empty, "sa_name", null);
         }
 
-        /// <summary>
-        /// 根据用户名取管理员ID
-        /// </summary>
-        public Guid GetUser(string user)
-        {
-            return (Guid)service.GetScalar("sa_id", "sa_user=@sa_user", null, service.sa_userParam(user));
-        }
-
     }
 }
