@@ -30,8 +30,8 @@ public partial class admin_Employee_Employee_Edit : System.Web.UI.Page
             txtee_phone.Text = eModel.DBNull_ee_phone ? String.Empty : eModel.ee_phone;
             txtee_user.Text = eModel.DBNull_ee_user ? String.Empty : eModel.ee_user;
             txtee_note.Text = eModel.DBNull_ee_note ? String.Empty : eModel.ee_note;
-            txtjob.Text = eModel.DBNull_ee_note ? String.Empty : eModel.ee_job;
-            txtEmail.Text = eModel.DBNull_ee_note ? String.Empty : eModel.ee_email;
+            txtjob.Text = eModel.DBNull_ee_job ? String.Empty : eModel.ee_job;
+            txtEmail.Text = eModel.DBNull_ee_email ? String.Empty : eModel.ee_email;
             cbZhuanyuan.Checked = eModel.ee_bespeak;
             cbLogin.Checked = eModel.ee_notAllowLogin;
             if (eModel.ee_role == (int)UserRole.Manager) rbManger.Checked = true;
