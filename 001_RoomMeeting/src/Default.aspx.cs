@@ -31,7 +31,7 @@ public partial class _Default : System.Web.UI.Page
         string urlpath = url.Substring(0, index);
 
         string value = ConfigurationManager.AppSettings["DomainName"];
-        if (value != urlpath)
+        if (string.IsNullOrEmpty(value))
         {
             Configuration config = WebConfigurationManager.OpenWebConfiguration(HttpContext.Current.Request.ApplicationPath);
             AppSettingsSection appSection = (AppSettingsSection)config.GetSection("appSettings");
