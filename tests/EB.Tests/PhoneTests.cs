@@ -83,10 +83,10 @@ namespace EB.Tests
             Assert.Contains("会议室预约时间和现有预约存在重叠，请重新选择预约时间!", (await site.PostBack(form, "btnSubmit", fields)).Body);
 
             fields["rpt"] = "rbWeekRpt";
-            fields["rb_w1"] = fields["rb_w3"] = "on";
+            fields["rb_w1"] = fields["rb_w3"] = fields[$"rb_w{(int)day.DayOfWeek}"] = "on";
             fields["txtRptEndDate"] = $"{day.AddDays(14):yyyy-MM-dd}";
             Assert.Contains("已成功发起会议", (await site.PostBack(await site.Get($"user/phone/booking/Booking.aspx?room={second}"), "btnSubmit", fields)).Body);
-            var expected = Enumerable.Range(0, 14).Select(i => day.AddDays(i).DayOfWeek).Count(d => d == DayOfWeek.Monday || d == DayOfWeek.Wednesday);
+            var expected = Enumerable.Range(0, 15).Select(i => day.AddDays(i).DayOfWeek).Count(d => d == DayOfWeek.Monday || d == DayOfWeek.Wednesday || d == day.DayOfWeek);
             Assert.Equal(expected, Count("SELECT COUNT(*) FROM SOLLAZO_Meeting WHERE m_rid=@k AND m_mrid IS NOT NULL", second));
         }
 

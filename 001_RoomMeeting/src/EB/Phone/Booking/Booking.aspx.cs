@@ -39,6 +39,11 @@ public partial class user_phone_booking_Booking : System.Web.UI.Page
 				#region 会议室
 				SOLLAZO_Room_BLL r_bll = new SOLLAZO_Room_BLL();
 				SOLLAZO_Room_Model r_model = r_bll.GetModel(new Guid(Request["room"]));
+				if (r_model == null)
+				{
+					Response.Write("会议室已经不存在！");
+					Response.End();
+				}
                 if (!r_bll.isAllowCreateMeeting(loginModel.ee_id, r_model.r_did)) Server.Transfer("CanNotBooking.aspx?msg=需该机构用户才能预约", true);
                 if (r_model.r_bespeak && !e_model.ee_bespeak) Server.Transfer("BookingTip.aspx?type=0&msg=该会议室上需会员室专员才能预约", true);
 				if (r_model.r_disable) Server.Transfer("BookingTip.aspx?type=0&msg=该会议室已禁止预订", true);
@@ -47,11 +52,6 @@ public partial class user_phone_booking_Booking : System.Web.UI.Page
                 DateTime bookDate = DateTime.Now;
 				txtStartDate.Text = DateTime.Now.ToString("yyyy-MM-dd");
 				ViewState["room"] = r_model.r_id;
-				if (r_model == null)
-				{
-					Response.Write("会议室已经不存在！");
-					Response.End();
-				}
 
 				#region 绑定会议室简要说明
 				LitNote.Text = r_model.r_note;
@@ -232,7 +232,7 @@ public partial class user_phone_booking_Booking : System.Web.UI.Page
 		SOLLAZO_MeetingRepeat_Model repModel = null;
 		if (rbWeekRpt.Checked && repEndDate != string.Empty)
 		{
-			DateTime endMonth = Convert.ToDateTime(repEndDate);
+			DateTime endMonth = Convert.ToDateTime(repEndDate).AddDays(1);
 			List<int> week = new List<int>(7);
 			#region 包含的重复会议的星期
 			if (rb_w1.Checked)//W1
