@@ -20,7 +20,7 @@ public partial class user_phone_Booking_BookingTip : System.Web.UI.Page
 				this.hlBack.Visible = true;
 				this.hlBack.NavigateUrl = string.Format("RoomMeeting.aspx?id={0}", Request["b"]);
 			}
-			this.litContent.Text = Request["msg"].ToString();
+			this.litContent.Text = HttpUtility.HtmlEncode(Request["msg"].ToString());
 		}
 	}
 }
