@@ -107,7 +107,7 @@ public partial class phone_Meeting_MeetingEdit : System.Web.UI.Page
                     }
                     else
                     {
-                        ddlDuration.Text = minutesCount.ToString();
+                        ddlDuration.Text = (minutesCount / DrpInterval * DrpInterval).ToString();
                     }
                 }
 

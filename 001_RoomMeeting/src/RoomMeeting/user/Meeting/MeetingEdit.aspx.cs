@@ -95,7 +95,7 @@ public partial class user_Meeting_MeetingEdit : System.Web.UI.Page
                     }
                     else
                     {
-                        ddlDuration.Text = ts_Minutes.ToString();
+                        ddlDuration.Text = (ts_Minutes / S_interval * S_interval).ToString();
                     }
                 }
                 //加载会议成员
