@@ -39,7 +39,7 @@ public partial class admin_Home : System.Web.UI.Page
         List<decimal> lsV = new List<decimal>();
         foreach (DataRow item in dt2.Rows)
         {
-            lsN.Add(string.Format("'{0}'",(string)item["r_name"]));
+            lsN.Add(string.Format("'{0}'",HttpUtility.JavaScriptStringEncode((string)item["r_name"])));
             lsV.Add((decimal)item["sumH"]);
         }
         int len = dt2.Rows.Count * 30;
