@@ -31,7 +31,9 @@ public partial class admin_SysLogin : System.Web.UI.Page
         }
         if (Session["CheckCode"] != null)
         {
-            if (strValid.ToLower() != Session["CheckCode"].ToString().ToLower())
+            string strCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (strValid.ToLower() != strCode.ToLower())
             {
                 EvmeTix.StaticOper.MessagePop(this, " 验证码输入失败 ！");
                 return;
