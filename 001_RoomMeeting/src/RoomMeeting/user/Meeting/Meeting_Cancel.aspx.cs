@@ -27,6 +27,12 @@ public partial class user_Meeting_Meeting_Cancel : System.Web.UI.Page
                         litContent.Text = "只有该会议的创建者才能取消会议！";
                         return;
                     }
+                    if (Request.UrlReferrer != null && !string.Equals(Request.UrlReferrer.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+                    {
+                        litTitle.Text = "取消会议失败";
+                        litContent.Text = "请从本站会议页面发起取消操作！";
+                        return;
+                    }
                     if (bll.CancelMeeting(loginModel, modMeeting.m_id))
                     {
                         litTitle.Text = "取消会议成功";

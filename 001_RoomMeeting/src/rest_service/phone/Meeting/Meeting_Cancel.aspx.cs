@@ -24,6 +24,12 @@ public partial class phone_Meeting_Meeting_Cancel : System.Web.UI.Page
                     litContent.Text = "只有会议的发起者才能取消会议！";
                     return;
                 }
+                if (Request.UrlReferrer != null && !string.Equals(Request.UrlReferrer.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+                {
+                    litIcon.Text = "<i class='glyphicon glyphicon-exclamation-sign' style='font-size: 70px'></i>";
+                    litContent.Text = "请从本站会议页面发起取消操作！";
+                    return;
+                }
                 if (model != null)
                 {
                     //取消会议
