@@ -43,8 +43,8 @@ public partial class user_user_UserManager_Edit : System.Web.UI.Page
             txtee_phone.Text = model.DBNull_ee_phone ? string.Empty : model.ee_phone;
             txtee_user.Text = model.DBNull_ee_user ? string.Empty : model.ee_user;
             txtee_note.Text = model.DBNull_ee_note ? string.Empty : model.ee_note;
-            txtjob.Text = model.DBNull_ee_note ? string.Empty : model.ee_job;
-            txtEmail.Text = model.DBNull_ee_note ? string.Empty : model.ee_email;
+            txtjob.Text = model.DBNull_ee_job ? string.Empty : model.ee_job;
+            txtEmail.Text = model.DBNull_ee_email ? string.Empty : model.ee_email;
             cbZhuanyuan.Checked = model.ee_bespeak;
             cbLogin.Checked = model.ee_notAllowLogin;
             UserRole modelRole = (UserRole)model.ee_role;
