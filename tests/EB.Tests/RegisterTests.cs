@@ -53,6 +53,8 @@ namespace EB.Tests
             var site = new Site();
             var page = await site.PostBack(await site.Get("regsiter/RPUser.aspx"), "btnSubmit", new Dictionary<string, string> { ["txtPhone"] = Phone() });
             Assert.Contains("手机号码没有对应的账号！", page.Body);
+            var admin = Db.Scalar("SELECT sa_id FROM SOLLAZO_SystemAdmin WHERE sa_phone=@p", ("@p", phone));
+            Assert.DoesNotContain("txtt_pass", (await site.Get($"regsiter/RetrievePass.aspx?id={admin}")).Body);
 
             page = await site.PostBack(await site.Get("regsiter/RPUser.aspx"), "btnSubmit", new Dictionary<string, string> { ["txtPhone"] = phone });
             Assert.Contains("宠物的名字？", page.Body);

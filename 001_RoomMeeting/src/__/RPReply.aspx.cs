@@ -50,6 +50,13 @@ public partial class regsiter_RPReply : System.Web.UI.Page
     }
     protected void btnUpdate_Click(object sender, EventArgs e)
     {
+        SOLLAZO_SystemAdmin_BLL sysBll = new SOLLAZO_SystemAdmin_BLL();
+        SOLLAZO_SystemAdmin_Model sysModel = sysBll.GetModel(new Guid(this.ViewState["gid"].ToString()));
+        if (sysModel == null || txtOldAnswer.Text != sysModel.sa_answer)
+        {
+            MessageBox.Show(this, "密码提问失败！");
+            return;
+        }
         int result = Save();
         if (result == 1)
         {

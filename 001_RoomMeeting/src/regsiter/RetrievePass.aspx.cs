@@ -11,7 +11,7 @@ public partial class regsiter_RetrievePass : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            if (!string.IsNullOrEmpty(Request["id"]))
+            if (!string.IsNullOrEmpty(Request["id"]) && PreviousPage is regsiter_RPReply)
             {
                 SOLLAZO_SystemAdmin_BLL bll = new SOLLAZO_SystemAdmin_BLL();
                 Guid key = new Guid(Request["id"]);
