@@ -78,15 +78,16 @@ public partial class user_Booking_BookingTimeSelect : System.Web.UI.Page
 
         foreach (DataRow roomDr in dtRoom.Rows)
         {
-            sb.Append(string.Format("<tr data-room-id='{0}' data-room-name='{1}'>", roomDr["r_id"], roomDr["r_name"]));
+            string roomName = HttpUtility.HtmlEncode(Convert.ToString(roomDr["r_name"]));
+            sb.Append(string.Format("<tr data-room-id='{0}' data-room-name='{1}'>", roomDr["r_id"], roomName));
             sb.Append(string.Format("<td style='overflow: hidden; white - space: nowrap; text - overflow: ellipsis;'>", roomDr["r_name"]));
-            sb.Append(string.Format("{2} &nbsp;<span  class='text-primary'  title='可容纳{1}人' >{0}</span> &nbsp; ", roomDr["r_name"], roomDr["r_maxNumber"], ((bool)roomDr["r_bespeak"] ? "<span class='label label-warning'>专</span>" : "<span class='label label-success' >全</span>")));
+            sb.Append(string.Format("{2} &nbsp;<span  class='text-primary'  title='可容纳{1}人' >{0}</span> &nbsp; ", roomName, roomDr["r_maxNumber"], ((bool)roomDr["r_bespeak"] ? "<span class='label label-warning'>专</span>" : "<span class='label label-success' >全</span>")));
 
             DataRow[] roomEqDrs = dtRoomEquipment.Select(string.Format("rr_rid='{0}'", roomDr["r_id"]));
             foreach (DataRow roomEqDr in roomEqDrs)
             {
                 sb.Append('[');
-                sb.Append(roomEqDr["e_name"]);
+                sb.Append(HttpUtility.HtmlEncode(Convert.ToString(roomEqDr["e_name"])));
                 sb.Append(']');
                 sb.Append('、');
             }
@@ -112,7 +113,7 @@ public partial class user_Booking_BookingTimeSelect : System.Web.UI.Page
                         if (minute > 0)
                         {
                             int count = (int)Math.Ceiling(minute / meetinginterval);
-                            sb.Append(string.Format("<td class='meeting-cell  tp' width='{0}%' colspan='{0}'  title='{1}'  ondblclick=\"sm('{2}')\"></td>", count, meetingDr["m_MeetingName"], meetingDr["m_id"]));
+                            sb.Append(string.Format("<td class='meeting-cell  tp' width='{0}%' colspan='{0}'  title='{1}'  ondblclick=\"sm('{2}')\"></td>", count, HttpUtility.HtmlEncode(Convert.ToString(meetingDr["m_MeetingName"])), meetingDr["m_id"]));
                             index = index.AddMinutes(count * meetinginterval);
                             ismeeting = true;
                         }
@@ -120,7 +121,7 @@ public partial class user_Booking_BookingTimeSelect : System.Web.UI.Page
                 }
                 if (!ismeeting)
                 {
-                    sb.Append(string.Format("<td class='meeting-cell mavailab' width='1%' data-time='{0}'  title='{1} {0}' ></td>", index.ToString("HH:mm"), roomDr["r_name"]));
+                    sb.Append(string.Format("<td class='meeting-cell mavailab' width='1%' data-time='{0}'  title='{1} {0}' ></td>", index.ToString("HH:mm"), roomName));
 
                     index = index.AddMinutes(meetinginterval);
                 }
