@@ -20,8 +20,8 @@ public partial class user_Employee_Employee_Edit : System.Web.UI.Page
             this.txtee_name.Text = model.DBNull_ee_name ? string.Empty : model.ee_name;
             this.txtee_phone.Text = model.DBNull_ee_phone ? string.Empty : model.ee_phone;
             this.txtee_user.Text = model.DBNull_ee_user ? string.Empty : model.ee_user;
-            this.txtjob.Text = model.DBNull_ee_note ? string.Empty : model.ee_job;
-            this.txtEmail.Text = model.DBNull_ee_note ? string.Empty : model.ee_email;
+            this.txtjob.Text = model.DBNull_ee_job ? string.Empty : model.ee_job;
+            this.txtEmail.Text = model.DBNull_ee_email ? string.Empty : model.ee_email;
         }
     }
 
