@@ -281,7 +281,7 @@ namespace EB_BLL
                 oldmodel = GetModel(model.rr_id, tran);
             }
             bool r = service.Update(model, tran);
-            if (r)
+            if (r && oldmodel.rr_photo != model.rr_photo)
             {
                 string path = System.Web.HttpContext.Current.Server.MapPath(string.Format("~{0}", oldmodel.rr_photo));
                 if (System.IO.File.Exists(path))
