@@ -70,7 +70,7 @@ namespace EB_BLL
 		{
 			if (keys.Length == 1)
 			{
-                if (service.Delete(string.Format("{0}=@{0}", "c_id"), null, service.c_idParam(new Guid(keys[0]))))
+                if (service.Delete(string.Format("{0}=@{0}", "c_id"), null, service.c_idParam(int.Parse(keys[0]))))
 					return 1;
 				return 0;
 			}
@@ -83,7 +83,7 @@ namespace EB_BLL
 					int count = 0;
 					foreach (string key in keys)
 					{
-						if (Delete(new Guid(key),tran))
+						if (service.Delete(string.Format("{0}=@{0}", "c_id"), tran, service.c_idParam(int.Parse(key))))
 							count++;
 					}
 					tran.Commit();
