@@ -355,6 +355,15 @@ namespace EB_BLL
 				return false;
 			}
 			
+			try
+			{
+				GetLoginKey();
+			}
+			catch
+			{
+				return false;
+			}
+
 			return true;
 		}
 
