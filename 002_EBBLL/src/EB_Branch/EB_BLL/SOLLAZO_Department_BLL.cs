@@ -517,7 +517,7 @@ namespace EB_BLL
                 sb.Append("'");
                 sb.Append(",");
             }
-            string inids = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1).ToString() : string.Empty;
+            string inids = sb.Length > 0 ? sb.Remove(sb.Length - 1, 1).ToString() : "NULL";
             string sql = string.Format("Select {0} From SOLLAZO_Department Where d_parent in ({1})", SOLLAZO_Department_DAL.d_id, inids);
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sql);
         }
