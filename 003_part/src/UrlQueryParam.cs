@@ -45,7 +45,7 @@ namespace EvmeTix
                         sb.Append('&');
                     }
                     n++;
-                    sb.Append(string.Format("{0}={1}", key, keyVals[i]));
+                    sb.Append(string.Format("{0}={1}", HttpUtility.UrlEncode(key), HttpUtility.UrlEncode(keyVals[i])));
                 }
             }
             return sb.ToString();
