@@ -181,7 +181,7 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
     {
         SOLLAZO_Booking_BLL bll = new SOLLAZO_Booking_BLL();
 
-        Guid bid = new Guid(this.ViewState["key"].ToString());
+        Guid bid = new Guid(this.hfbid.Value);
 
         string strError = bll.AdminVerifyFail(bid, note);
         if (strError != string.Empty)
@@ -193,7 +193,7 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        Guid bid = new Guid(this.ViewState["key"].ToString());
+        Guid bid = new Guid(this.hfbid.Value);
         List<SOLLAZO_EquipmentUse_Model> usemodelList = new List<SOLLAZO_EquipmentUse_Model>();
         string times = Request["bu"];
         if (string.IsNullOrEmpty(times))
