@@ -61,8 +61,8 @@ public class sadmin_Booking_BookingCancel : System.Web.UI.Page, System.Web.Sessi
             }
             else
             {
-                this.litTitle.Text = "删除预约成功！";
-                this.litTitle.Text = "已成功删除该预约申请,并已取消相关分配时间！";
+                this.litTitle.Text = "删除预约失败！";
+                this.litContent.Text = "未能删除该预约申请,相关分配时间未取消！";
                 
             }
         }
