@@ -127,6 +127,10 @@ namespace EB.Tests
             Assert.EndsWith("/weixin/Booking.aspx", ok.Url.AbsolutePath);
             Assert.Contains("手机" + s.Tag, ok.Body);
             Assert.Equal("1", Db.Scalar($"SELECT COUNT(*) FROM SOLLAZO_BookingTime INNER JOIN SOLLAZO_Booking ON bt_bid=b_id WHERE b_uid='{s.User}' AND b_pid='{s.Project}'").ToString());
+            // "admin allocates" needs no times
+            var free = await site.PostBack(form, "btnSubmit", Fields("ddl_pid", s.Project.ToString(), "txtb_stype", "2", "txtb_btime", "3", "txtb_note", "n"));
+            Assert.EndsWith("/weixin/Booking.aspx", free.Url.AbsolutePath);
+            Assert.Equal("1", Db.Scalar($"SELECT COUNT(*) FROM SOLLAZO_Booking WHERE b_uid='{s.User}' AND b_stype=2").ToString());
         }
 
         [Fact]

@@ -36,9 +36,10 @@
         <p>预约方式：<asp:DropDownList ID="txtb_stype" runat="server">
                 <asp:ListItem Value="0">指定时间</asp:ListItem>
                 <asp:ListItem Value="1">指定时间，如果发生重叠可联系用户商讨分配的时间</asp:ListItem>
+                <asp:ListItem Value="2">由管理员分配</asp:ListItem>
             </asp:DropDownList>
             <asp:RequiredFieldValidator ID="rfvb_stype" runat="server" ControlToValidate="txtb_stype" ErrorMessage="请选择预约方式" Display="Dynamic" />
-            <asp:RegularExpressionValidator ID="revb_stype" runat="server" ControlToValidate="txtb_stype" ValidationExpression="[01]" ErrorMessage="预约方式无效" Display="Dynamic" /></p>
+            <asp:RegularExpressionValidator ID="revb_stype" runat="server" ControlToValidate="txtb_stype" ValidationExpression="[0-2]" ErrorMessage="预约方式无效" Display="Dynamic" /></p>
         <input type="hidden" id="bu" name="bu" value="0" />
         <div id="slots"><p>开始：<input name="st0" placeholder="yyyy-MM-dd HH:mm" /> 结束：<input name="ed0" placeholder="yyyy-MM-dd HH:mm" /></p></div>
         <p><button type="button" onclick="addSlot()">增加时间段</button></p>

@@ -91,8 +91,11 @@ public partial class user_CreateBooking : System.Web.UI.Page
                 EvmeTix.MessageBox.Show(this.Page, "请填写指定预约的时间！");
                 return 3;
             }
-            v_bStart = DateTime.Parse(this.txtb_start.Text);
-            v_bEnd = DateTime.Parse(this.txtb_end.Text);
+            if (!DateTime.TryParse(this.txtb_start.Text, out v_bStart) || !DateTime.TryParse(this.txtb_end.Text, out v_bEnd))
+            {
+                EvmeTix.MessageBox.Show(this.Page, "错误！预约时间无效的日期格式！");
+                return 3;
+            }
         }
         SOLLAZO_Booking_Model model = new SOLLAZO_Booking_Model();
         SOLLAZO_Booking_BLL bll = new SOLLAZO_Booking_BLL();
