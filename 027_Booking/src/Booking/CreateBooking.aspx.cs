@@ -203,6 +203,17 @@ public class weixin_CreateBooking : System.Web.UI.Page, IRequiresSessionState
                 }
             }
         }
+        else if (b_stype == 2)
+        {
+            //插入数据库
+            var error = bll.AddBooking(model);
+            isAdd = (error == String.Empty);
+            if (!isAdd)
+            {
+                MessageBox.Show(this, error);
+                return 3;
+            }
+        }
         if (!isAdd)
         {
             return 2;
