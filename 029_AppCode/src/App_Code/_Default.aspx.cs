@@ -42,7 +42,9 @@ using EvmeTix;
                 }
                 if (Session["CheckCode"] != null)
                 {
-                    if (code.ToLower() != Session["CheckCode"].ToString().ToLower())
+                    string checkCode = Session["CheckCode"].ToString();
+                    Session.Remove("CheckCode");
+                    if (code.ToLower() != checkCode.ToLower())
                     {
                         EvmeTix.StaticOper.MessagePop(this, " 验证码输入失败 ！");
                         return;
