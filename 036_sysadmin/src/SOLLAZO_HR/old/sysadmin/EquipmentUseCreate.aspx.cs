@@ -67,6 +67,12 @@ public partial class sysadmin_EquipmentUseCreate : System.Web.UI.Page
                 EvmeTix.MessageBox.Show(this, msg);
                 return;
              }
+             for (int j = 0; j < i; j++) {
+                if (DateTime.Parse(start) < DateTime.Parse(Request["et" + j]) && DateTime.Parse(Request["st" + j]) < DateTime.Parse(end)) {
+                   EvmeTix.MessageBox.Show(this, "提交的时间段之间存在重叠");
+                   return;
+                }
+             }
         }
         for (int i = 0; i < tbs.Length; i++) {
             string start = Request["st" +i];
