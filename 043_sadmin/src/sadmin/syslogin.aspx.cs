@@ -35,7 +35,9 @@ public partial class SysLogin : System.Web.UI.Page
 
         if (Session["CheckCode"] != null)
         {
-            if (Valid.ToLower() != (Session["CheckCode"].ToString().ToLower()))
+            string checkCode = Session["CheckCode"].ToString();
+            Session.Remove("CheckCode");
+            if (Valid.ToLower() != (checkCode.ToLower()))
             {
                 StaticOper.MessagePop(this, " 验证码输入失败 ！");
                 return;
