@@ -603,7 +603,11 @@ namespace EB_DAL
             }
             string where = builder.Remove(builder.Length - 1, 1).ToString();
             string sql = string.Format("Select {0} From SOLLAZO_ExternalPerson Where dep_id in ({1})",GetAllColumn(),where);
-            return SQLServerHelper.DataTable(tran, CommandType.Text, sql, param.ToArray());        
+            if (tran != null)
+            {
+                return SQLServerHelper.DataTable(tran, CommandType.Text, sql, param.ToArray());
+            }
+            return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, sql, param.ToArray());
         }
         #endregion
 
