@@ -165,6 +165,9 @@ namespace EB.Tests
             Assert.Equal(1, Db.Scalar("SELECT ee_role FROM SOLLAZO_Employee WHERE ee_id=@id", ("@id", z["ee_id"])));
             Assert.Equal(true, Db.Scalar("SELECT ee_notAllowLogin FROM SOLLAZO_Employee WHERE ee_id=@id", ("@id", z["ee_id"])));
             Assert.Equal(d1, Db.Scalar("SELECT ed_did FROM SOLLAZO_Employee_Department WHERE ed_eid=@id", ("@id", z["ee_id"])));
+            edit = await site.Get("admin/Employee/Employee_Edit.aspx?id=" + z["ee_id"]);
+            Assert.Contains(Saved, (await site.PostBack(edit, "btnSubmit", new Dictionary<string, string> { ["txtee_name"] = "张三", ["txtee_user"] = "z" + u, ["txtee_pass"] = "", ["role"] = "rbManger" })).Body);
+            Assert.Equal(0, Db.Scalar("SELECT COUNT(*) FROM SOLLAZO_Employee_Department WHERE ed_eid=@id", ("@id", z["ee_id"])));
 
             var l = Id("SELECT ee_id FROM SOLLAZO_Employee WHERE ee_user=@u", ("@u", "l" + u));
             Assert.Contains("\"state\":1", (await site.Get("admin/Employee/Employee.aspx?did=" + l)).Body);

@@ -401,7 +401,9 @@ namespace EB_DAL
         {
             if (dlist.Count == 0)
             {
-                return 0;
+                SqlParameter p_all = new SqlParameter("@ed_eid", SqlDbType.UniqueIdentifier);
+                p_all.Value = ee_id;
+                return SQLServerHelper.ExecuteNonQuery(tran, CommandType.Text, @"Delete From SOLLAZO_Employee_Department Where ed_eid=@ed_eid", p_all);
             }
             StringBuilder strB = new StringBuilder();
             foreach (Guid item in dlist)
