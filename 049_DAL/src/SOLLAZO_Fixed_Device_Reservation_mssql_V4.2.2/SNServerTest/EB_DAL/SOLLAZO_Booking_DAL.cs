@@ -512,7 +512,7 @@ namespace EB_DAL
             string cmdTxt = "Select  * From " +
                             "( SOLLAZO_Booking INNER JOIN SOLLAZO_Equipment ON b_eid = e_id ) " +
                             "INNER JOIN SOLLAZO_User ON u_id = b_uid " +
-                            " Where b_tVerify=1 AND b_mVerify <> 1 Order by b_index";
+                            " Where b_tVerify=1 AND b_mVerify=-1 Order by b_index";
             return SQLServerHelper.DataTable(WebConnection.ConnectionString, CommandType.Text, cmdTxt);
         }
 
