@@ -454,7 +454,7 @@ namespace EB_DAL
                     Select {2},d_name
                     FROM (SOLLAZO_Room INNER JOIN SOLLAZO_Department ON d_id = r_did)  INNER JOIN SOLLAZO_Room_Equipment   ON rr_rid = r_id 
                     Where r_disable = 0  AND r_did in (Select ed_did From SOLLAZO_Employee_Department Where ed_eid=@user) {0} 
-                    Group by {2}
+                    Group by {2},d_name
                     having count(*) = {1} ", whereSql.ToString(), list.Length, GetAllColumn());
             }
             else
