@@ -533,7 +533,7 @@ namespace EB_DAL
         /// <returns></returns>
         public bool isExistUser(string user, Guid id, SqlTransaction tran)
         {
-            string sql = "Select Count(*) From SOLLAZO_Teacher Where t_user=@user AND t_id<>@id ";
+            string sql = "Select Count(*) From SOLLAZO_SystemAdmin Where sa_user=@user AND sa_id<>@id ";
             SqlParameter _user = new SqlParameter("@user", SqlDbType.NVarChar);
             _user.Value = user;
             SqlParameter _id = new SqlParameter("@id", SqlDbType.UniqueIdentifier);
