@@ -64,7 +64,7 @@ namespace EB.Tests
         }
     }
 
-    /// <summary>Meeting-room employees on the PC: sign-in (issue 4) and the user/ screens (issue 6).</summary>
+    /// <summary>Meeting-room employees on the PC: sign-in and the user/ screens.</summary>
     public class EmployeeTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 namespace EB.Tests
 {
     /// <summary>
-    /// Equipment booking administration (issue 9): sadmin/ and sysadmin/, each job from behind the admin login.
+    /// Equipment booking administration: sadmin/ and sysadmin/, each job from behind the admin login.
     /// </summary>
     public class EquipmentAdminTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EB.Tests
 {
-    /// <summary>Equipment booking for users (issue 8): BKLogin, user/ and weixin/, one test per job.</summary>
+    /// <summary>Equipment booking for users: BKLogin, user/ and weixin/, one test per job.</summary>
     public class EquipmentUserTests
     {
         /// <summary>Rows a test needs: a user (password "pw"), the admin in charge, two bookable pieces of equipment and a project.</summary>

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EB.Tests
 {
-    /// <summary>Meeting-room booking on the phone, /user/phone/ (issue 7).</summary>
+    /// <summary>Meeting-room booking on the phone, /user/phone/.</summary>
     public class PhoneTests
     {
         static Guid ExternalPerson(string name)

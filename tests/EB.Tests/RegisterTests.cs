@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EB.Tests
 {
-    /// <summary>Issue 10 jobs 2 and 3: product registration (the licence client always refuses) and admin password recovery.</summary>
+    /// <summary>Product registration (the licence client always refuses) and admin password recovery.</summary>
     public class RegisterTests
     {
         static string Phone() => "139" + Random.Shared.Next(0, 100000000).ToString("D8");

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EB.Tests
 {
-    /// <summary>Issue 11: Global.asax's timer sends today's meeting reminders once a day (SMS through the Yunpian stand-in's outbox).</summary>
+    /// <summary>Global.asax's timer sends today's meeting reminders once a day (SMS through the Yunpian stand-in's outbox).</summary>
     public class ReminderTests
     {
         /// <summary>web.config's yunpianOutbox.</summary>

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace EB.Tests
 {
-    /// <summary>Test results (issue 10, job 1): my answered questionnaires and the result page that leads on to booking.</summary>
+    /// <summary>Test results: my answered questionnaires and the result page that leads on to booking.</summary>
     public class TestResultTests
     {
         [Fact]
