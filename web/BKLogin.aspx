@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Default.aspx.cs" Inherits="BKLogin" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BKLogin.aspx.cs" Inherits="BKLogin" %>
 <%@ Register Src="~/MyHeader.ascx" TagPrefix="uc" TagName="MyHeader" %>
 <%@ Register Src="~/MyFooter.ascx" TagPrefix="uc" TagName="MyFooter" %>
 <!DOCTYPE html>

@@ -1,2 +1,2 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="myfooter.ascx.cs" Inherits="MyFooter" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="MyFooter.ascx.cs" Inherits="MyFooter" %>
 <p><asp:Literal ID="litFooter" runat="server" /> <asp:Literal ID="litCompany" runat="server" /></p>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RetrievePass.aspx.cs" Inherits="RetrievePass_RPUser" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="RPUser.aspx.cs" Inherits="RetrievePass_RPUser" %>
 <%@ Register Src="RHead.ascx" TagPrefix="uc" TagName="RHead" %>
 <!DOCTYPE html>
 <html>

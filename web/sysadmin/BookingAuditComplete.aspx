@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_bookingauditcomplete.aspx.ddba9769.cs" Inherits="sysadmin_BookingAuditComplete" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BookingAuditComplete.aspx.cs" Inherits="sysadmin_BookingAuditComplete" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="equipmentcreate.aspx.cs" Inherits="sysadmin_EquipmentCreate" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EquipmentCreate.aspx.cs" Inherits="sysadmin_EquipmentCreate" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <%@ Register Src="~/sadmin/NewFooter.ascx" TagPrefix="uc" TagName="NewFooter" %>
 <!DOCTYPE html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="SystemAdmin_UseEquSure.aspx.cs" Inherits="sysadmin_EquipmentUse" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EquipmentUse.aspx.cs" Inherits="sysadmin_EquipmentUse" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <%@ Register Src="~/sadmin/NewFooter.ascx" TagPrefix="uc" TagName="NewFooter" %>
 <!DOCTYPE html>

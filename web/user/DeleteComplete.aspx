@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="deletecomplete.aspx.cs" Inherits="user_DeleteComplete" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DeleteComplete.aspx.cs" Inherits="user_DeleteComplete" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

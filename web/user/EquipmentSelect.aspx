@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EquipmentSelect.aspx.cs" Inherits="weixin_EquipmentSelect" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../weixin/EquipmentSelect.aspx.cs" Inherits="weixin_EquipmentSelect" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">

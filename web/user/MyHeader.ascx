@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="App_Web_myheader.ascx.6cc23264.cs" Inherits="user_MyHeader" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="MyHeader.ascx.cs" Inherits="user_MyHeader" %>
 <p>
     <a href="/user/Main.aspx">我的预约</a> | <a href="/user/EquipmentSelect.aspx">预约设备</a> |
     <a href="/user/MyTestAnswer.aspx">我的测试</a> | <a href="/user/UpdateUser.aspx">个人资料</a> |

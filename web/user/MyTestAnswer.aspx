@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="App_Web_mytestanswer.aspx.6cc23264.cs" Inherits="user_MyTestAnswer" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyTestAnswer.aspx.cs" Inherits="user_MyTestAnswer" %>
 <%@ Register Src="~/user/MyHeader.ascx" TagPrefix="uc" TagName="MyHeader" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BookingDetails.aspx.cs" Inherits="user_BookingDetails" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../user/BookingDetails.aspx.cs" Inherits="user_BookingDetails" %>
 <%@ Register Src="~/weixin/MyHeader.ascx" TagPrefix="uc" TagName="MyHeader" %>
 <!DOCTYPE html>
 <html>

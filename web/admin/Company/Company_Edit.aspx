@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="edit.aspx.cs" Inherits="admin_Company_Company_Edit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Company_Edit.aspx.cs" Inherits="admin_Company_Company_Edit" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><meta charset="utf-8" /><title>编辑外部单位</title></head>

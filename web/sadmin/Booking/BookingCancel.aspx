@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="USER_booking.aspx.cs" Inherits="sadmin_Booking_BookingCancel" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="BookingCancel.aspx.cs" Inherits="sadmin_Booking_BookingCancel" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="equipment_usesearch.aspx.cs" Inherits="sadmin_Equipment_Equipment_UseSearch" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Equipment_UseSearch.aspx.cs" Inherits="sadmin_Equipment_Equipment_UseSearch" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <%@ Register Src="~/sadmin/NewFooter.ascx" TagPrefix="uc" TagName="NewFooter" %>
 <!DOCTYPE html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UseStatistics.cs" Inherits="sysadmin_Equipment_UseStatistics" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="UseStatistics.aspx.cs" Inherits="sysadmin_Equipment_UseStatistics" %>
 <%@ Register Src="~/sysadmin/NewHeader.ascx" TagPrefix="uc" TagName="NewHeader" %>
 <%@ Register Src="~/sadmin/NewFooter.ascx" TagPrefix="uc" TagName="NewFooter" %>
 <!DOCTYPE html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="CanNotBooking.aspx.cs" Inherits="user_Booking_CanNotBooking" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="../../Booking/CanNotBooking.aspx.cs" Inherits="user_Booking_CanNotBooking" %>
 <!DOCTYPE html>
 <html>
 <head>
