@@ -85,7 +85,7 @@ CREATE TABLE SOLLAZO_SystemAdmin (
     sa_udate datetime NOT NULL
 );
 
--- Room facilities (001 sys/Equipment) and bookable devices (032/033/034/027) share this table.
+-- Room facilities (sys/Equipment) and bookable devices (sysadmin/EquipmentCreate, EquipmentEdit, weixin/EquipmentSelect, CreateBooking) share this table.
 CREATE TABLE SOLLAZO_Equipment (
     e_id uniqueidentifier NOT NULL PRIMARY KEY,
     e_index int IDENTITY(1,1) NOT NULL,
