@@ -10,7 +10,7 @@ using EB_DAL;
 namespace EB_BLL
 {
 	/// <summary>
-	/// 业务逻辑类N25175_Company_BLL 的摘要说明。
+	/// 业务逻辑类SOLLAZO_Company_BLL 的摘要说明。
 	/// </summary>
 	public class SOLLAZO_Company_BLL
 	{

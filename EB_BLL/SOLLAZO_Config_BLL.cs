@@ -10,7 +10,7 @@ using EB_DAL;
 namespace EB_BLL
 {
 	/// <summary>
-	/// 业务逻辑类N25175_Config_BLL 的摘要说明。
+	/// 业务逻辑类SOLLAZO_Config_BLL 的摘要说明。
 	/// </summary>
 	public class SOLLAZO_Config_BLL
 	{

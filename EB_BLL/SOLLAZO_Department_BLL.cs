@@ -12,7 +12,7 @@ using Jayrock.Json;
 namespace EB_BLL
 {
     /// <summary>
-    /// 部门管理-业务逻辑类N25175_Department_BLL
+    /// 部门管理-业务逻辑类SOLLAZO_Department_BLL
     /// </summary>
     public class SOLLAZO_Department_BLL
     {

@@ -11,7 +11,7 @@ using EvmeTix;
 namespace EB_BLL
 {
     /// <summary>
-    /// 业务逻辑类N25175_Employee_BLL 的摘要说明。
+    /// 业务逻辑类SOLLAZO_Employee_BLL 的摘要说明。
     /// </summary>
     public class SOLLAZO_Employee_BLL
     {

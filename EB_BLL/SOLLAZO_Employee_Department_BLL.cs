@@ -11,7 +11,7 @@ using Jayrock.Json;
 namespace EB_BLL
 {
 	/// <summary>
-	/// 员工机构-业务逻辑类N25175_Employee_Department_BLL
+	/// 员工机构-业务逻辑类SOLLAZO_Employee_Department_BLL
 	///</summary>
 	public class SOLLAZO_Employee_Department_BLL
 	{

@@ -9,7 +9,7 @@ using TorleNo;
 namespace EB_BLL
 {
     /// <summary>
-    /// 设备管理-业务逻辑类N25175_Equipment_BLL
+    /// 设备管理-业务逻辑类SOLLAZO_Equipment_BLL
     /// </summary>
     public class SOLLAZO_Equipment_BLL
     {

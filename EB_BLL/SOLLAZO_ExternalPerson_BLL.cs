@@ -9,7 +9,7 @@ using TorleNo;
 namespace EB_BLL
 {
     /// <summary>
-    /// 对外人员管理-业务逻辑类N25175_ExternalPerson_BLL
+    /// 对外人员管理-业务逻辑类SOLLAZO_ExternalPerson_BLL
     /// </summary>
     public class SOLLAZO_ExternalPerson_BLL
     {

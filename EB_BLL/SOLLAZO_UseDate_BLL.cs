@@ -69,7 +69,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_UseDate信息
+		/// 根据主键删除SOLLAZO_UseDate信息
 		/// </summary>
 		/// <param name="keys">编码</param>
 		/// <returns></returns>
@@ -112,7 +112,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_UseDate信息（没有开启事务）
+		/// 根据主键删除SOLLAZO_UseDate信息（没有开启事务）
 		/// </summary>
 		/// <param name="key">编码</param>
 		/// <returns></returns>
@@ -122,7 +122,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_UseDate信息
+		/// 根据主键删除SOLLAZO_UseDate信息
 		/// </summary>
 		/// <param name="key">编码</param>
 		/// <returns></returns>

@@ -71,7 +71,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_User信息
+		/// 根据主键删除SOLLAZO_User信息
 		/// </summary>
 		/// <param name="keys">编码</param>
 		/// <returns></returns>
@@ -114,7 +114,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_User信息（没有开启事务）
+		/// 根据主键删除SOLLAZO_User信息（没有开启事务）
 		/// </summary>
 		/// <param name="key">编码</param>
 		/// <returns></returns>
@@ -124,7 +124,7 @@ namespace EB_BLL
 		}
 
 		/// <summary>
-		/// 根据主键删除N25175_User信息
+		/// 根据主键删除SOLLAZO_User信息
 		/// </summary>
 		/// <param name="key">编码</param>
 		/// <returns></returns>

@@ -58,7 +58,7 @@ namespace EB_DAL
 		#endregion
 		#region 方法
 		///<summary>
-		///增加N25175_BookingTime数据。
+		///增加SOLLAZO_BookingTime数据。
 		///</summary>
 		public Boolean Add(SOLLAZO_BookingTime_Model model, SqlTransaction tran)
 		{
@@ -117,7 +117,7 @@ namespace EB_DAL
 			}
 		}
 		///<summary>
-		///更新N25175_BookingTime数据。
+		///更新SOLLAZO_BookingTime数据。
 		///</summary>
 		public Boolean Update(SOLLAZO_BookingTime_Model model, SqlTransaction tran)
 		{
@@ -161,7 +161,7 @@ namespace EB_DAL
 			}
 		}
 		///<summary>
-		///获取N25175_BookingTime数据实体。
+		///获取SOLLAZO_BookingTime数据实体。
 		///</summary>
 		public DataRow GetModelData(Guid key, SqlTransaction tran)
 		{
@@ -186,7 +186,7 @@ namespace EB_DAL
 			return null;
 		}
 		///<summary>
-		///获取N25175_BookingTime列集合。
+		///获取SOLLAZO_BookingTime列集合。
 		///</summary>
 		public string GetAllColumn()
 		{
@@ -213,7 +213,7 @@ namespace EB_DAL
 			return RowNumberPaging(WebConnection.ConnectionString, Column, From, Where, Order, param, pageStart, pageEnd);
 		}
         ///<summary>
-		///存在N25175_BookingTime记录
+		///存在SOLLAZO_BookingTime记录
 		///</summary>
 		public Boolean isExist(string where, params SqlParameter[] param)
 		{
@@ -242,7 +242,7 @@ namespace EB_DAL
 			return _result;
 		}
 		///<summary>
-		///删除N25175_BookingTime数据。
+		///删除SOLLAZO_BookingTime数据。
 		///</summary>
 		public Boolean Delete(string where, SqlTransaction tran, params SqlParameter[] param)
 		{            

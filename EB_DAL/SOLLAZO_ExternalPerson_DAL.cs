@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace EB_DAL
 {
     /// <summary>
-    /// 数据库表N25175_ExternalPerson数据层。
+    /// 数据库表SOLLAZO_ExternalPerson数据层。
     /// </summary>
     public class SOLLAZO_ExternalPerson_DAL : SqlPagingHandler
     {
@@ -163,7 +163,7 @@ namespace EB_DAL
         /// <summary>
 	    /// 增加一行记录。
 	    /// </summary>
-	    /// <param name="model">数据库表N25175_ExternalPerson模型</param>
+	    /// <param name="model">数据库表SOLLAZO_ExternalPerson模型</param>
 	    /// <param name="tran">事务对象</param>
         public bool Add(EldaTor.SOLLAZO_ExternalPerson_Model model,System.Data.SqlClient.SqlTransaction tran)
 	    {
@@ -252,7 +252,7 @@ namespace EB_DAL
         /// <summary>
 	    /// 更新一行记录。
 	    /// </summary>
-	    /// <param name="model">数据库表N25175_ExternalPerson模型</param>
+	    /// <param name="model">数据库表SOLLAZO_ExternalPerson模型</param>
 	    /// <param name="tran">事务对象</param>
         public bool Update(EldaTor.SOLLAZO_ExternalPerson_Model model,System.Data.SqlClient.SqlTransaction tran)
 	    {

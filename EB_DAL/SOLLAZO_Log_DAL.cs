@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace EB_DAL
 {
     /// <summary>
-    /// 数据库表N25175_Log数据层。
+    /// 数据库表SOLLAZO_Log数据层。
     /// </summary>
     public class SOLLAZO_Log_DAL : SqlPagingHandler
     {
@@ -103,7 +103,7 @@ namespace EB_DAL
         /// <summary>
 	    /// 增加一行记录。
 	    /// </summary>
-	    /// <param name="model">数据库表N25175_Log模型</param>
+	    /// <param name="model">数据库表SOLLAZO_Log模型</param>
 	    /// <param name="tran">事务对象</param>
         public bool Add(EldaTor.SOLLAZO_Log_Model model, System.Data.SqlClient.SqlTransaction tran)
 	    {
@@ -167,7 +167,7 @@ namespace EB_DAL
         /// <summary>
 	    /// 更新一行记录。
 	    /// </summary>
-	    /// <param name="model">数据库表N25175_Log模型</param>
+	    /// <param name="model">数据库表SOLLAZO_Log模型</param>
 	    /// <param name="tran">事务对象</param>
         public bool Update(EldaTor.SOLLAZO_Log_Model model,System.Data.SqlClient.SqlTransaction tran)
 	    {

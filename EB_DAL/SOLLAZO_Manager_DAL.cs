@@ -71,7 +71,7 @@ namespace EB_DAL
 
 		/// <summary>
 		/// 添加对象方法
-        /// 将实体对象N25175_Manager_Model  对象插入到数据表：SOLLAZO_Manager
+        /// 将实体对象SOLLAZO_Manager_Model  对象插入到数据表：SOLLAZO_Manager
 		/// </summary>
  		/// <param name="model"></param>
         public bool Add(SOLLAZO_Manager_Model model, SqlTransaction tran)
@@ -154,7 +154,7 @@ namespace EB_DAL
 
         /// <summary>
         /// 更新对象方法
-        /// 将实体对象N25175_Manager_Model  对象转化为数据行，然后更新到数据表：SOLLAZO_Manager
+        /// 将实体对象SOLLAZO_Manager_Model  对象转化为数据行，然后更新到数据表：SOLLAZO_Manager
         /// </summary>
         /// <param name="model"></param>
         public bool Update(SOLLAZO_Manager_Model model, SqlTransaction tran)

@@ -53,7 +53,7 @@ namespace EB_DAL
 
 		/// <summary>
 		/// 添加对象方法
-        /// 将实体对象N25175_MeetingRepeat_Model  对象插入到数据表：SOLLAZO_MeetingRepeat
+        /// 将实体对象SOLLAZO_MeetingRepeat_Model  对象插入到数据表：SOLLAZO_MeetingRepeat
 		/// </summary>
  		/// <param name="model"></param>
         public bool Add(SOLLAZO_MeetingRepeat_Model model, SqlTransaction tran)
@@ -121,7 +121,7 @@ namespace EB_DAL
 
         /// <summary>
         /// 更新对象方法
-        /// 将实体对象N25175_MeetingRepeat_Model  对象转化为数据行，然后更新到数据表：SOLLAZO_MeetingRepeat
+        /// 将实体对象SOLLAZO_MeetingRepeat_Model  对象转化为数据行，然后更新到数据表：SOLLAZO_MeetingRepeat
         /// </summary>
         /// <param name="model"></param>
         public bool Update(SOLLAZO_MeetingRepeat_Model model, SqlTransaction tran)

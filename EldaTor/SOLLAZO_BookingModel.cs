@@ -2,7 +2,7 @@ using System;
 namespace EldaTor
 {
 	/// <summary>
-	/// 表N25175_Booking 
+	/// 表SOLLAZO_Booking 
 	/// </summary>
 	public class SOLLAZO_Booking_Model
 	{

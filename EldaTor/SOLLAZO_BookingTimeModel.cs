@@ -2,7 +2,7 @@ using System;
 namespace EldaTor
 {
 	/// <summary>
-	/// 表N25175_BookingTime 
+	/// 表SOLLAZO_BookingTime 
 	/// </summary>
 	public class SOLLAZO_BookingTime_Model
 	{
