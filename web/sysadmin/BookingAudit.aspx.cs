@@ -96,7 +96,7 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
                 Response.Write("信息已不存在！");
                 Response.End();
             }
-            if (model.b_mVerify == 1 && model.b_tVerify == 1)
+            if (model.b_mVerify == (int)Verify.Passed && model.b_tVerify == (int)Verify.Passed)
             {
                 Response.Redirect("BookingAuditComplete.aspx");
             }
@@ -117,7 +117,7 @@ public partial class sysadmin_BookingAudit : System.Web.UI.Page
             this.txtb_btime.Text = model.DBNull_b_btime ? String.Empty : model.b_btime.ToString();
             this.labCDate.Text = model.b_cdate.ToString("yyyy-MM-dd HH:mm");
 
-            if (model.b_stype == 2)
+            if (model.b_stype == (int)UseTimeDistribution.Distribution)
             {
                 Panel_Time.Visible = false;
             }

@@ -36,7 +36,7 @@ public class sysadmin_BookingAuditComplete : System.Web.UI.Page, System.Web.Sess
             //判断是否为审核通过
             EB_BLL.SOLLAZO_Booking_BLL bkBll = new EB_BLL.SOLLAZO_Booking_BLL();
             EldaTor.SOLLAZO_Booking_Model mod = bkBll.GetModel(new Guid(Request["id"]));
-            bool isTrue = mod.b_mVerify == 1;
+            bool isTrue = mod.b_mVerify == (int)EldaTor.Verify.Passed;
             this.litTitle.Text = isTrue ? "已审核通过预约申请" : "预约申请未通过";
             if (isTrue)
             {

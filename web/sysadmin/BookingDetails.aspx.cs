@@ -32,8 +32,8 @@ public partial class sysadmin_BookingDetails : System.Web.UI.Page
                 txtb_tVerifyNote.Text = mMmol.DBNull_b_tVerifyNote ? string.Empty : mMmol.b_tVerifyNote;
                 txtb_mVerify.Text = mMmol.DBNull_b_mVerify ? string.Empty : GetVerify(mMmol.b_mVerify);
                 txtb_mVerifyNote.Text = mMmol.DBNull_b_mVerifyNote ? string.Empty : mMmol.b_mVerifyNote;
-                this.PaneltVerifyNot.Visible = mMmol.b_mVerify == 0;
-                this.PanelmVerify.Visible = mMmol.b_tVerify == 0;
+                this.PaneltVerifyNot.Visible = mMmol.b_mVerify == (int)Verify.Not_Passed;
+                this.PanelmVerify.Visible = mMmol.b_tVerify == (int)Verify.Not_Passed;
 
                 txtb_start.Text = mMmol.DBNull_b_start ? string.Empty : mMmol.b_start.ToString("yyyy-MM-dd HH:mm");
                 txtb_end.Text = mMmol.DBNull_b_end ? string.Empty : mMmol.b_end.ToString("yyyy-MM-dd HH:mm");
@@ -46,7 +46,7 @@ public partial class sysadmin_BookingDetails : System.Web.UI.Page
                 DataTable UBDt = euBll.GetBookingUseTime(mMmol.b_id);
                 rptBU.DataSource = UBDt;
                 rptBU.DataBind();
-                if (mMmol.b_stype == 2)
+                if (mMmol.b_stype == (int)UseTimeDistribution.Distribution)
                 {
                     Panel_Time.Visible = false;
                 }

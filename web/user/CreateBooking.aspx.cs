@@ -66,8 +66,8 @@ public partial class user_CreateBooking : System.Web.UI.Page
             return 3;
         }
 
-        int v_bMVerify =-1;//默认手机短信未验证
-        int v_bVerify = 1;//默认为通过
+        int v_bMVerify =(int)Verify.NotVerify;//默认手机短信未验证
+        int v_bVerify = (int)Verify.Passed;//默认为通过
 
         DateTime v_BCDate=DateTime.Now;//预约创建时间
         DateTime v_BUDate=DateTime.Now;//记录最后一次修改时间
@@ -79,7 +79,7 @@ public partial class user_CreateBooking : System.Web.UI.Page
         int v_bTime=Convert.ToInt32(txtb_btime.Text.Trim());//预约时间（默认15分钟为基准的参数）
         DateTime v_bStart=DateTime.MinValue;//预约开始时间
         DateTime v_bEnd= DateTime.MinValue; //预约结束时间
-        if (v_bSType == 0 || v_bSType == 1)//如果时间分配方式是指定的
+        if (v_bSType == (int)UseTimeDistribution.Fixed || v_bSType == (int)UseTimeDistribution.Fixed_Distribution)//如果时间分配方式是指定的
         {
             if (this.txtb_start.Text == "")
             {
@@ -108,7 +108,7 @@ public partial class user_CreateBooking : System.Web.UI.Page
         model.b_eid = v_bEquipment;
         model.b_note = v_bNote;
         model.b_stype = v_bSType;
-        if(v_bSType == 0 || v_bSType == 1)//如果属于指定时间
+        if(v_bSType == (int)UseTimeDistribution.Fixed || v_bSType == (int)UseTimeDistribution.Fixed_Distribution)//如果属于指定时间
         {
             model.b_start = v_bStart;
             model.b_end = v_bEnd;

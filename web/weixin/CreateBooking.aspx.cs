@@ -142,8 +142,8 @@ public class weixin_CreateBooking : System.Web.UI.Page, IRequiresSessionState
             MessageBox.Show(this.Page, "错误！时间分配方式无效的数值格式！");
             return 3;
         }
-        int b_mVerify = -1;
-        int b_tVerify = 1;
+        int b_mVerify = (int)Verify.NotVerify;
+        int b_tVerify = (int)Verify.Passed;
         DateTime b_date = DateTime.Now;
         DateTime b_udate = DateTime.Now;
         Guid b_uid = SOLLAZO_User_BLL.GetLoginKey();
@@ -170,7 +170,7 @@ public class weixin_CreateBooking : System.Web.UI.Page, IRequiresSessionState
 
         model.b_btime = b_btime;
         bool isAdd = false;
-        if (b_stype == 0 || b_stype == 1)
+        if (b_stype == (int)UseTimeDistribution.Fixed || b_stype == (int)UseTimeDistribution.Fixed_Distribution)
         {
             string strToKen = Request["bu"];
             string[] arrayStr = strToKen.Split(',');
@@ -203,7 +203,7 @@ public class weixin_CreateBooking : System.Web.UI.Page, IRequiresSessionState
                 }
             }
         }
-        else if (b_stype == 2)
+        else if (b_stype == (int)UseTimeDistribution.Distribution)
         {
             //插入数据库
             var error = bll.AddBooking(model);

@@ -20,12 +20,12 @@ public partial class user_room_RoomManager_Add : System.Web.UI.Page
     {
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
 
-        if (LoginModel.ee_role == 0)
+        if (LoginModel.ee_role == (int)UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
             Response.End();
         }
-        else if (LoginModel.ee_role == 2)
+        else if (LoginModel.ee_role == (int)UserRole.DepartmentManager)
         {
             SOLLAZO_Employee_Department_BLL deptBLL = new SOLLAZO_Employee_Department_BLL();
             userDepartList = deptBLL.GetDepartmentOfUserManager(SOLLAZO_Employee_BLL.GetLoginKey());
@@ -78,7 +78,7 @@ public partial class user_room_RoomManager_Add : System.Web.UI.Page
     {
         SOLLAZO_Room_BLL bll = new SOLLAZO_Room_BLL();
         Guid deptKey = new Guid(this.hfDepartID.Text);
-        bool flag = this.LoginModel.ee_role == 2;
+        bool flag = this.LoginModel.ee_role == (int)UserRole.DepartmentManager;
         if (flag &&  !this.userDepartList.Contains(deptKey))
         {
             Response.Redirect("/user/NotPower.aspx", true);

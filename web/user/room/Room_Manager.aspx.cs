@@ -110,7 +110,7 @@ public partial class user_room_Room_Manager :System.Web.UI.Page
     {
         SOLLAZO_Room_BLL bll = new SOLLAZO_Room_BLL();
         Guid deptKey = new Guid(this.txtdepart.Text);
-        bool flag = this.LoginModel.ee_role == 2;
+        bool flag = this.LoginModel.ee_role == (int)UserRole.DepartmentManager;
         if (flag && (!this.userDepartList.Contains(deptKey) || !this.userDepartList.Contains(bll.GetModel(new Guid(ViewState["key"].ToString())).r_did)))
         {
             Response.Redirect("/user/NotPower.aspx", true);

@@ -23,12 +23,12 @@ public partial class user_room_Room_Meeting : System.Web.UI.Page
     {
         LoginModel = SOLLAZO_Employee_BLL.NotLoginBack();
 
-        if (LoginModel.ee_role == 0)
+        if (LoginModel.ee_role == (int)UserRole.User)
         {
             Response.Redirect("/user/NotPower.aspx", true);
             Response.End();
         }
-        else if (LoginModel.ee_role == 2)
+        else if (LoginModel.ee_role == (int)UserRole.DepartmentManager)
         {
             SOLLAZO_Employee_Department_BLL deptBLL = new SOLLAZO_Employee_Department_BLL();
             userDepartList = deptBLL.GetDepartmentOfUserManager(SOLLAZO_Employee_BLL.GetLoginKey());
@@ -44,7 +44,7 @@ public partial class user_room_Room_Meeting : System.Web.UI.Page
                     Response.Write("会议室已不存在");
                     Response.End();
                 }
-                else if (LoginModel.ee_role == 2 && !userDepartList.Contains(rModel.r_did))
+                else if (LoginModel.ee_role == (int)UserRole.DepartmentManager && !userDepartList.Contains(rModel.r_did))
                 {
                     Response.Redirect("/user/NotPower.aspx", true);
                     Response.End();
