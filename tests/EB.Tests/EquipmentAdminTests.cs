@@ -66,7 +66,7 @@ namespace EB.Tests
         #endregion
 
         [Fact]
-        public async Task Job1_SignInRefusesWrongCaptchaAndDashboardIsBehindTheLogin()
+        public async Task SignInRefusesWrongCaptchaAndDashboardIsBehindTheLogin()
         {
             var stranger = new Site();
             var login = await stranger.Get("sadmin/SysLogin.aspx");
@@ -85,7 +85,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job2_EquipmentCreateEditAndDelete()
+        public async Task EquipmentCreateEditAndDelete()
         {
             var admin = Guid.NewGuid();
             var site = Login(admin, "a" + Tag(), "pw");
@@ -116,7 +116,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job3_BookingReviewApproveRejectAndCancel()
+        public async Task BookingReviewApproveRejectAndCancel()
         {
             var site = Login();
             var tag = Tag();
@@ -159,7 +159,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job4_EquipmentUseEntrySearchAndDelete()
+        public async Task EquipmentUseEntrySearchAndDelete()
         {
             var site = Login();
             var tag = Tag();
@@ -183,7 +183,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job5_UsageStatisticsAndHoursByUser()
+        public async Task UsageStatisticsAndHoursByUser()
         {
             var site = Login();
             var tag = Tag();
@@ -200,7 +200,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job6_ProjectsListEditAndDelete()
+        public async Task ProjectsListEditAndDelete()
         {
             var site = Login();
             var tag = Tag();
@@ -216,7 +216,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job7_BookingUsersQueryEditDenyLoginAndDelete()
+        public async Task BookingUsersQueryEditDenyLoginAndDelete()
         {
             var site = Login();
             var tag = Tag();
@@ -236,7 +236,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job8_AdminAccountsCreateResetPasswordAndDelete()
+        public async Task AdminAccountsCreateResetPasswordAndDelete()
         {
             var me = Guid.NewGuid();
             var site = Login(me, "a" + Tag(), "pw");
@@ -257,7 +257,7 @@ namespace EB.Tests
         }
 
         [Fact]
-        public async Task Job9_MyLoginPasswordAndRecoveryQuestion()
+        public async Task MyLoginPasswordAndRecoveryQuestion()
         {
             var me = Guid.NewGuid();
             var user = "a" + Tag();
