@@ -149,6 +149,7 @@ namespace EB.Tests
             Assert.DoesNotContain("被拒" + s.Tag, main.Body);
             Assert.DoesNotContain("别人的", main.Body);
 
+            Assert.Contains("信息已不存在！", (await site.Get("user/BookingDetails.aspx?id=" + foreign)).Body);
             var details = await site.Get("user/BookingDetails.aspx?id=" + refused);
             Assert.Contains("审核失败", details.Body);
             Assert.Contains("不符合要求" + s.Tag, details.Body);

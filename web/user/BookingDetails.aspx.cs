@@ -15,7 +15,7 @@ public partial class user_BookingDetails : System.Web.UI.Page
                 ViewState["key"] = Request["id"].ToString();
                 SOLLAZO_Booking_BLL bll = new SOLLAZO_Booking_BLL();
                 SOLLAZO_Booking_Model model = bll.GetModel(new Guid(ViewState["key"].ToString()));
-                if (model == null)
+                if (model == null || model.b_uid != SOLLAZO_User_BLL.GetLoginKey())
                 {
                     Response.Write("信息已不存在！");
                     Response.End();
