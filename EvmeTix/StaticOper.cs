@@ -105,6 +105,19 @@ namespace EvmeTix
         {
             return new UrlQueryParam(page.Request).Remove(removeParam, '?');
         }
+
+        /// <summary>
+        /// 删除请求不是从本站页面发起（没有 Referer 或 Referer 为其他主机）时，输出失败的 JSON 并中间退出
+        /// </summary>
+        public static void NotLocalRefererBack(Page page)
+        {
+            Uri referrer = page.Request.UrlReferrer;
+            if (referrer == null || !string.Equals(referrer.Host, page.Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+            {
+                page.Response.Write("{\"state\":-1,\"data\":\"请从本站页面发起删除操作！\"}");
+                page.Response.End();
+            }
+        }
         #endregion
 
         #region 下拉列表

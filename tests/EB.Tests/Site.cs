@@ -21,6 +21,8 @@ namespace EB.Tests
         public Site()
         {
             client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = true }) { BaseAddress = new Uri(BaseUrl) };
+            // as the site's own pages send it (the list pages' delete requests must come from the site)
+            client.DefaultRequestHeaders.Referrer = new Uri(BaseUrl);
         }
 
         public async Task<Page> Get(string path)

@@ -40,6 +40,7 @@ public partial class sysadmin_Equipment : System.Web.UI.Page
 
     private void Delete(string did)
     {
+        EvmeTix.StaticOper.NotLocalRefererBack(this);
         EB_BLL.SOLLAZO_Equipment_BLL bll = new EB_BLL.SOLLAZO_Equipment_BLL();
         JsonObject json = new JsonObject();
         try
@@ -65,6 +66,7 @@ public partial class sysadmin_Equipment : System.Web.UI.Page
     }
     private void Delete(string[] list)
     {
+        EvmeTix.StaticOper.NotLocalRefererBack(this);
         EB_BLL.SOLLAZO_Equipment_BLL bll = new EB_BLL.SOLLAZO_Equipment_BLL();
         JsonObject json = new JsonObject();
         int i = bll.Delete(list);

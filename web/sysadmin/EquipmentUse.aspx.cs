@@ -50,6 +50,7 @@ public partial class sysadmin_EquipmentUse : System.Web.UI.Page
     //删除操作
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_EquipmentUse_BLL bllSvc = new SOLLAZO_EquipmentUse_BLL();
         JsonObject jsonReturn = new JsonObject();
         //执行数据库删除
@@ -78,6 +79,7 @@ public partial class sysadmin_EquipmentUse : System.Web.UI.Page
     //批量删除方式
     private void Delete(string[] list)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_EquipmentUse_BLL bllSvc = new SOLLAZO_EquipmentUse_BLL();
         JsonObject jsonReturn = new JsonObject();
         int count = bllSvc.Delete(list);

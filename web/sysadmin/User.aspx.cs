@@ -46,6 +46,7 @@ protected sadmin_NewFooter NewFooter;
 
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_User_BLL bll = new SOLLAZO_User_BLL();
         JsonObject obj = new JsonObject();
         try

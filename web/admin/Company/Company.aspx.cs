@@ -51,6 +51,7 @@ public partial class admin_Company_Company : System.Web.UI.Page
 	/// <param name="did">删除单项信息标识</param>
 	private void Delete(string did)
 	{
+		StaticOper.NotLocalRefererBack(this);
 		SOLLAZO_Company_BLL bll = new SOLLAZO_Company_BLL();
 		JsonObject json = new JsonObject();
 		try
@@ -83,6 +84,7 @@ public partial class admin_Company_Company : System.Web.UI.Page
 	/// <param name="list">删除列表</param>
 	private void Delete(string[] list)
 	{
+		StaticOper.NotLocalRefererBack(this);
 		SOLLAZO_Company_BLL bll = new SOLLAZO_Company_BLL();
 
 		JsonObject json = new JsonObject();

@@ -25,6 +25,7 @@ public partial class admin_Department_Department : System.Web.UI.Page
 
     public void Delete(Guid did)
     {
+        EvmeTix.StaticOper.NotLocalRefererBack(this);
         if (did != Guid.Empty)
         {
             SOLLAZO_Department_BLL bll = new SOLLAZO_Department_BLL();

@@ -27,6 +27,7 @@ public partial class admin_Employee_Employee : System.Web.UI.Page
     /// <!-- 删除指定栏目 -->
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Employee_BLL eBLL = new SOLLAZO_Employee_BLL();
         JsonObject jResObject = new JsonObject();
         try

@@ -39,6 +39,7 @@ public partial class admin_ExternalPerson_ExternalPerson : System.Web.UI.Page
     /// </summary>
     void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_ExternalPerson_BLL bll = new SOLLAZO_ExternalPerson_BLL();
         JsonObject json = new JsonObject();
         try
@@ -65,6 +66,7 @@ public partial class admin_ExternalPerson_ExternalPerson : System.Web.UI.Page
 
     void Delete(string[] list)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Room_BLL bll = new SOLLAZO_Room_BLL();
         JsonObject json = new JsonObject();
         int result = bll.Delete(list);

@@ -49,6 +49,7 @@ public partial class admin_Room_Room : System.Web.UI.Page
 
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Room_BLL dep_bll = new SOLLAZO_Room_BLL();
         JsonObject ret = new JsonObject();
         try
@@ -80,6 +81,7 @@ public partial class admin_Room_Room : System.Web.UI.Page
 
     private void Delete(string[] list)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Room_BLL dep_bll = new SOLLAZO_Room_BLL();
         JsonObject ret = new JsonObject();
         int result = dep_bll.Delete(list);

@@ -35,6 +35,7 @@ public class sadmin_Project : global::System.Web.UI.Page, global::System.Web.Ses
     }
 
     private void Delete(string did) {
+        EvmeTix.StaticOper.NotLocalRefererBack(this);
         global::EB_BLL.SOLLAZO_Project_BLL projectBll = new global::EB_BLL.SOLLAZO_Project_BLL();
         JsonObject result = new JsonObject();
         try {

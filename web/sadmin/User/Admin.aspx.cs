@@ -171,6 +171,7 @@ public class sadmin_User_Admin : System.Web.UI.Page, System.Web.SessionState.IRe
     /// </summary>
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_SystemAdmin_BLL bll = new SOLLAZO_SystemAdmin_BLL();
         JsonObject json = new JsonObject();
         string login_id = SOLLAZO_SystemAdmin_BLL.GetLoginKey().ToString();

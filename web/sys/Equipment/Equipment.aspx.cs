@@ -27,6 +27,7 @@ public partial class sys_Equipment_Equipment : System.Web.UI.Page
     /// <!-- 删除指定栏目 -->
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Equipment_BLL eBLL = new SOLLAZO_Equipment_BLL();
         JsonObject jResObject = new JsonObject();
         try
@@ -52,6 +53,7 @@ public partial class sys_Equipment_Equipment : System.Web.UI.Page
     }
     private void Delete(string[] list)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Equipment_BLL eBLL = new SOLLAZO_Equipment_BLL();
         JsonObject jResObject = new JsonObject();
         int count = eBLL.Delete(list);

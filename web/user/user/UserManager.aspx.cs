@@ -40,6 +40,7 @@ public partial class user_user_UserManager : System.Web.UI.Page
 
     private void Delete(string did)
     {
+        StaticOper.NotLocalRefererBack(this);
         SOLLAZO_Employee_BLL bll = new SOLLAZO_Employee_BLL();
         JsonObject json = new JsonObject();
         try
