@@ -233,8 +233,10 @@ namespace EB.Tests
             Assert.Equal("经理" + u, Db.Scalar("SELECT ee_job FROM SOLLAZO_Employee WHERE ee_id=@e", ("@e", staff)));
 
             var loose = MrRows.Employee("l" + u, "pw", 0);
-            Assert.Contains("\"state\":1", (await site.Get($"user/user/UserManager.aspx?did={loose}")).Body);
-            Assert.Null(Db.Scalar("SELECT ee_id FROM SOLLAZO_Employee WHERE ee_id=@e", ("@e", loose)));
+            Assert.Contains("该员工不在您管理的部门中", (await site.Get($"user/user/UserManager.aspx?did={loose}")).Body);
+            Assert.NotNull(Db.Scalar("SELECT ee_id FROM SOLLAZO_Employee WHERE ee_id=@e", ("@e", loose)));
+            Assert.Contains("\"state\":1", (await site.Get($"user/user/UserManager.aspx?did={added}")).Body);
+            Assert.Null(Db.Scalar("SELECT ee_id FROM SOLLAZO_Employee WHERE ee_id=@e", ("@e", added)));
         }
     }
 }

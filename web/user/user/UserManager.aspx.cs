@@ -45,7 +45,12 @@ public partial class user_user_UserManager : System.Web.UI.Page
         JsonObject json = new JsonObject();
         try
         {
-            if (bll.Delete(new Guid(did)))
+            if (userDepartList != null && !new SOLLAZO_Employee_Department_BLL().GetEmployeeDepartmentKeys(new Guid(did)).Exists(k => userDepartList.Contains(new Guid(k))))
+            {
+                json.Accumulate("state", -1);
+                json.Accumulate("data", "失败！该员工不在您管理的部门中！");
+            }
+            else if (bll.Delete(new Guid(did)))
             {
                 json.Accumulate("state", 1);
                 json.Accumulate("data", "已成功删除该项！");
