@@ -235,9 +235,7 @@ namespace EB_BLL
         /// <summary>
         /// 密码加密的key
         /// </summary>
-        public static readonly byte[] defaultKey = new byte[]{1, 2, 3, 4, 5, 6, 7, 8, 
-                                                                    9, 10, 11, 12, 13, 14, 15, 16, 17, 
-                                                                    18, 19, 20, 21, 22, 23, 24 };
+        public static readonly byte[] defaultKey = Convert.FromBase64String(System.Configuration.ConfigurationManager.AppSettings["PassKey"]);
 
 
 

@@ -22,7 +22,7 @@ namespace EB_BLL
         /// <summary>
         /// DES加解密专用
         /// </summary>
-        public readonly static byte[] defaultKey = new byte[] { 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0a, 0x0b, 0x0c, 0x0d, 0x0e, 0x0f, 0x10, 0x11, 0x12, 0x13, 0x14, 0x15, 0x16, 0x17, 0x18 };
+        public readonly static byte[] defaultKey = Convert.FromBase64String(System.Configuration.ConfigurationManager.AppSettings["PassKey"]);
         /// <summary>
         /// Cookie键
         /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using System.Text;
 using System.Web;
 
 namespace EvmeTix
@@ -8,7 +7,7 @@ namespace EvmeTix
     /// <summary>
     /// Cookie 读写。Cookie 名称原样使用（默认路径）。
     /// 加密 Cookie 的值 = EncryptString.Encrypt(明文, Key)：Triple DES，ECB，PKCS7，UTF-8，Base64，
-    /// 密钥 Key 为 ASCII 字符串 "EvmeTixCookieEncryptKey!" 的 24 个字节。
+    /// 密钥 Key 为 web.config 中 CookieKey 设置（Base64）的 24 个字节。
     /// 普通 Cookie 的值按 UrlEncode 保存。
     /// </summary>
     public static class CookieEncrypt
@@ -16,7 +15,7 @@ namespace EvmeTix
         /// <summary>
         /// 加密 Cookie 的密钥（24 字节）
         /// </summary>
-        public static readonly byte[] Key = Encoding.ASCII.GetBytes("EvmeTixCookieEncryptKey!");
+        public static readonly byte[] Key = Convert.FromBase64String(System.Configuration.ConfigurationManager.AppSettings["CookieKey"]);
 
         /// <summary>
         /// 写入加密 Cookie（会话 Cookie）
