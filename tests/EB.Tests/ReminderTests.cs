@@ -59,14 +59,15 @@ namespace EB.Tests
             Meeting(room, booker, "周例会", p1, p2);
             LastSent(Now.AddDays(-3));
 
-            // Interval is 1 minute in web.config: the reminders are out within two ticks.
-            for (int i = 0; i < 130 && (Sent(phones[0]) == 0 || Sent(phones[1]) == 0); i++)
+            // Interval is 1 minute in web.config: the reminders are out, and the date stored after them, within two ticks.
+            DateTime Stored() => Convert.ToDateTime(Db.Scalar("SELECT c_value FROM SOLLAZO_Config WHERE c_id=5")).Date;
+            for (int i = 0; i < 130 && (Sent(phones[0]) == 0 || Sent(phones[1]) == 0 || Stored() != DateTime.Today); i++)
             {
                 await Task.Delay(1000);
             }
             Assert.Equal(1, Sent(phones[0]));
             Assert.Equal(1, Sent(phones[1]));
-            Assert.Equal(DateTime.Today, Convert.ToDateTime(Db.Scalar("SELECT c_value FROM SOLLAZO_Config WHERE c_id=5")).Date);
+            Assert.Equal(DateTime.Today, Stored());
 
             // Sent today already: a meeting added now is not reminded, nor the first one again, on the next tick.
             Meeting(room, booker, "临时会", p3);
